@@ -22,7 +22,7 @@ public class CarDemoControl_TrafficLights : MonoBehaviour
 
     public PASSTYPE passType;
 
-    public Array waypoints;
+    public UnityScript.Lang.Array waypoints;
 
     public Transform waypointsName;
 
@@ -53,7 +53,7 @@ public class CarDemoControl_TrafficLights : MonoBehaviour
             screenInput = (ScreentInput)GameObject.Find("Main").GetComponent(typeof(ScreentInput));
         startPosition = gameObject.transform.localPosition;
         startRotation = gameObject.transform.localEulerAngles;
-        waypoints = new Array();
+        waypoints = new UnityScript.Lang.Array();
         // Waypoints are taken in the child order of the waypoint parent; currentWpNum indexes this
         // list.
         if (!waypointsName)

@@ -271,7 +271,7 @@ public class SideBearingCarMove : MonoBehaviour
 
         // The car counts as parked only when all four wheels' downward hits land on the carin
         // collider. With three wheels in, it stays in INTO.
-        if (carWheelFR.hitDown != null && carWheelFL.hitDown != null && carWheelRR.hitDown != null && carWheelRL.hitDown != null && carWheelFR.hitDown.collider == carintransform.collider && carWheelFL.hitDown.collider == carintransform.collider && carWheelRR.hitDown.collider == carintransform.collider && carWheelRL.hitDown.collider == carintransform.collider)
+        if (carWheelFR.hitDown.collider != null && carWheelFL.hitDown.collider != null && carWheelRR.hitDown.collider != null && carWheelRL.hitDown.collider != null && carWheelFR.hitDown.collider == carintransform.collider && carWheelFL.hitDown.collider == carintransform.collider && carWheelRR.hitDown.collider == carintransform.collider && carWheelRL.hitDown.collider == carintransform.collider)
         {
 			ParkingCube  parkingCube = null;
 			parkingCube = (ParkingCube)GameObject.Find("CubeMark").GetComponent(typeof(ParkingCube));

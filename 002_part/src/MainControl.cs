@@ -1,0 +1,66 @@
+using UnityEngine;
+
+/// <summary>
+/// The level's referee on GUI_Game: the judges report a foul (OnCrash) or a pass (OnLevelUP), and
+/// the first report ends the run. An exam pass is saved to the current player.
+/// </summary>
+public class MainControl : MonoBehaviour
+{
+	public bool isPass;
+	public bool isOver;
+	public string message;
+
+	/// <summary>
+	/// Codes of 100 and up are the common fouls, lower ones the exercise's own.
+	/// </summary>
+	public void OnCrash(int code)
+	{
+		if(isOver)
+			return;
+		isOver	= true;
+		message	= code >= 100 ? LanguageText.curFailMessage(true, code - 100) : LanguageText.curFailMessage(false, code);
+		Debug.Log("Fail " + code + ": " + message);
+	}
+
+	public void OnLevelUP()
+	{
+		if(isOver)
+			return;
+		isOver	= true;
+		isPass	= true;
+		if(GameConfig.nIsExam && PlayerSave.getInstance().playerCount > 0)
+		{
+			// The exam grid's cell for this level shows nLevelPass[cell - 1]: site cells 1-9 are
+			// parking indexes 0-7 and 9, road cells 10-23 road indexes 0-13.
+			int index = GameConfig.nIsRoad ? GameConfig.nRoadIndex + 9 : (GameConfig.nParkingIndex == 9 ? 8 : GameConfig.nParkingIndex);
+			if(GameConfig.nIsRoad || GameConfig.nParkingIndex != 8)
+			{
+				PlayerData player = PlayerSave.getInstance().getPlayerData();
+				player.nLevelPass[index] = true;
+				PlayerSave.getInstance().alterPlayer(player);
+			}
+		}
+		Debug.Log("Pass");
+	}
+
+	public void DemoFinish()
+	{
+		isOver	= true;
+		Debug.Log("Demo finished");
+	}
+
+	public void OnGameWarn(int n)
+	{
+		Debug.Log("Warning " + n + ": " + LanguageText.curWarnMessage(n));
+	}
+
+	/// <summary>
+	/// A restart starts a new run.
+	/// </summary>
+	public void GameReStart()
+	{
+		isOver	= false;
+		isPass	= false;
+		message	= null;
+	}
+}

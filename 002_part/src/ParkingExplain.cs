@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// The explanation window of a level or demo (iGUICode_ReverseParkingDemo's container_explain):
+/// shown when the scene starts unless the user chose not to see it again; Continue starts the run.
+/// </summary>
+public class ParkingExplain : MonoBehaviour
+{
+	private static ParkingExplain instance;
+	private static bool m_bNotShow = false;
+	// A demo of another kind than the exercise, which shows the road tips.
+	public bool m_bDemoOther = false;
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	public static ParkingExplain getInstance()
+	{
+		return instance;
+	}
+
+	void Start()
+	{
+		if(!m_bNotShow)
+			iGUICode_ReverseParkingDemo.getInstance().container_explain.setEnabled(true);
+	}
+
+	public void OnContinue()
+	{
+		iGUICode_ReverseParkingDemo.getInstance().container_explain.setEnabled(false);
+	}
+
+	public void OnNotShow()
+	{
+		m_bNotShow = true;
+		OnContinue();
+	}
+
+	/// <summary>
+	/// A new run: time goes on and the car goes back to its start (c).
+	/// </summary>
+	public void Restart()
+	{
+		Time.timeScale = 1;
+		iGUICode_ReverseParkingDemo.getInstance().button_menu.passive = false;
+		((c)GameObject.FindGameObjectWithTag("MAIN").GetComponent(typeof(c))).RestartGame();
+	}
+}
