@@ -171,10 +171,10 @@ public static class Host
 
 	// ---- touch, as the EasyTouch dispatcher sends it ----
 
-	static void Send(GameObject g, string message, Gesture gesture)
+	static void Send(GameObject g, string message, Gesture gesture, bool frame = true)
 	{
 		foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>()) Player.Call(b, message, gesture, true);
-		Player.Frame();
+		if (frame) Player.Frame();
 	}
 
 	/// <summary>Where an object shows on the screen, through the control camera if it is under one.</summary>
@@ -212,7 +212,8 @@ public static class Host
 		Send(g, "On_TouchDown", At(g, start, start));
 		Send(g, "On_DragStart", At(g, start, start));
 		for (int i = 1; i <= Steps; i++) Send(g, "On_Drag", At(g, start + new Vector2(dx, dy) * ((float)i / Steps), start));
-		Send(g, "On_DragEnd", At(g, end, start));
+		// The finger's release ends the drag and the touch in the same frame.
+		Send(g, "On_DragEnd", At(g, end, start), false);
 		Send(g, "On_TouchUp", At(g, end, start));
 	}
 

@@ -102,8 +102,8 @@ public class iGUICode_ReverseParkingDemo : MonoBehaviour
     public void container_pause_Enable(iGUIContainer caller)
     {
         button_menu.passive = true;
-        // Stops scaled time while the pause window is open; only the continue button sets it back
-        // to 1, so leaving the window any other way keeps the game frozen.
+        // Stops scaled time while the pause window is open; continue, restart and main menu set it
+        // back to 1.
         Time.timeScale = 0;
         // Asks the view switcher for its current camera; it answers through receiveCameraPos so
         // the checkbox group shows the active view when the pause window opens.
@@ -145,6 +145,7 @@ public class iGUICode_ReverseParkingDemo : MonoBehaviour
 
     public void button_pause_main_ClickUp(iGUIButton caller)
     {
+        Time.timeScale = 1;
         Code_Tools.LoadLevel(SceneName.nMainScene, false);
     }
 

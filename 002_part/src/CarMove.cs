@@ -415,12 +415,16 @@ public class CarMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the stage back to START only. The direction count, the direction and the frame counter
-    /// are left as they are.
+    /// Sets the stage back to START and starts the run again as Start does: not over, no direction
+    /// change counted, facing FORWARD, and 20 frames before any check.
     /// </summary>
     public virtual void GameReStart()
     {
         levelStageStartInit();
+        isOver = false;
+        playerChangeDirectionNum = 0;
+        carDirection = CarDirection.FORWARD;
+        frameCount = 0;
     }
 
     /// <summary>

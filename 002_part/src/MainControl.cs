@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The level's referee on GUI_Game: the judges report a foul (OnCrash) or a pass (OnLevelUP), and
-/// the first report ends the run. An exam pass is saved to the current player.
+/// the first report ends the run; the result and the cockpit's warnings are logged. An exam pass
+/// is saved to the current player.
 /// </summary>
 public class MainControl : MonoBehaviour
 {
@@ -28,17 +29,13 @@ public class MainControl : MonoBehaviour
 			return;
 		isOver	= true;
 		isPass	= true;
-		if(GameConfig.nIsExam && PlayerSave.getInstance().playerCount > 0)
+		// The exam grid's cell for this level shows nLevelPass[cell - 1]: site cells 1-9 are
+		// parking indexes 0-7 and 9, road cells 10-23 road indexes 0-13; reverse parking has none.
+		if(GameConfig.nIsExam && (GameConfig.nIsRoad || GameConfig.nParkingIndex != 8))
 		{
-			// The exam grid's cell for this level shows nLevelPass[cell - 1]: site cells 1-9 are
-			// parking indexes 0-7 and 9, road cells 10-23 road indexes 0-13.
-			int index = GameConfig.nIsRoad ? GameConfig.nRoadIndex + 9 : (GameConfig.nParkingIndex == 9 ? 8 : GameConfig.nParkingIndex);
-			if(GameConfig.nIsRoad || GameConfig.nParkingIndex != 8)
-			{
-				PlayerData player = PlayerSave.getInstance().getPlayerData();
-				player.nLevelPass[index] = true;
-				PlayerSave.getInstance().alterPlayer(player);
-			}
+			PlayerData player = PlayerSave.getInstance().getPlayerData();
+			player.nLevelPass[GameConfig.nIsRoad ? GameConfig.nRoadIndex + 9 : (GameConfig.nParkingIndex == 9 ? 8 : GameConfig.nParkingIndex)] = true;
+			PlayerSave.getInstance().alterPlayer(player);
 		}
 		Debug.Log("Pass");
 	}
@@ -46,7 +43,8 @@ public class MainControl : MonoBehaviour
 	public void DemoFinish()
 	{
 		isOver	= true;
-		Debug.Log("Demo finished");
+		message	= LangaugeClass.getInstance().m_Tip_RoadText[1];
+		Debug.Log("Demo finished: " + message);
 	}
 
 	public void OnGameWarn(int n)
@@ -55,7 +53,7 @@ public class MainControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A restart starts a new run.
+	/// A restart (ParkingExplain.Restart) starts a new run.
 	/// </summary>
 	public void GameReStart()
 	{

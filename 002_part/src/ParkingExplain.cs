@@ -39,12 +39,14 @@ public class ParkingExplain : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A new run: time goes on and the car goes back to its start (c).
+	/// A new run: time goes on, the referee takes a new result and the car goes back to its start
+	/// once it stands (c).
 	/// </summary>
 	public void Restart()
 	{
 		Time.timeScale = 1;
 		iGUICode_ReverseParkingDemo.getInstance().button_menu.passive = false;
-		((c)GameObject.FindGameObjectWithTag("MAIN").GetComponent(typeof(c))).RestartGame();
+		((MainControl)GameObject.Find("GUI_Game").GetComponent(typeof(MainControl))).GameReStart();
+		((c)GameObject.Find("c").GetComponent(typeof(c))).RestartGame();
 	}
 }

@@ -96,7 +96,9 @@ public class c : MonoBehaviour
 		eulerAngles.z = nCarRotionZ;
 		nPlayerCar.eulerAngles = eulerAngles;
 
-		((MarkCube)GameObject.Find("CubeMark").GetComponentInChildren(typeof(MarkCube))).dataInitialization();
+		// Only the scenes with route guidance have a CubeMark.
+		if ((bool)GameObject.Find("CubeMark"))
+			((MarkCube)GameObject.Find("CubeMark").GetComponentInChildren(typeof(MarkCube))).dataInitialization();
 		// The restart message is only sent when another object has been assigned.
 		if ((bool)otherTran)
 		{

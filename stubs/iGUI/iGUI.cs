@@ -1,7 +1,8 @@
 // Stand-in for the iGUI asset: elements are MonoBehaviours in the object tree. setEnabled shows or hides
 // an element and calls <variableName>_Enable/_Disable on the scene's iGUICode_* script; a click calls
-// <clickHandler>_ClickUp (clickHandler defaults to the variableName); text fields, sliders and checkbox
-// groups call <variableName>_ValueChange. Positions are stored as given; rect is the same box in pixels,
+// <clickHandler>_ClickUp (clickHandler defaults to the variableName) after the element's onClickUp actions
+// (an iGUIEnableDisableAction shows or hides its target); text fields, sliders and checkbox groups call
+// <variableName>_ValueChange. Positions are stored as given; rect is the same box in pixels,
 // values of 1 or less being fractions of the parent's box. Nothing is drawn.
 using System;
 using System.Collections.Generic;
@@ -65,7 +66,9 @@ namespace iGUI
 		public bool click()
 		{
 			if (!isClickable) return false;
-			if (!Dispatch((clickHandler ?? variableName) + "_ClickUp")) Debug.LogError("no handler " + (clickHandler ?? variableName) + "_ClickUp for " + name);
+			bool acted = false;
+			foreach (iGUIAction a in GetComponents<iGUIAction>()) if (a.evt == "onClickUp") acted |= a.act();
+			if (!Dispatch((clickHandler ?? variableName) + "_ClickUp") && !acted) Debug.LogError("no handler " + (clickHandler ?? variableName) + "_ClickUp for " + name);
 			return true;
 		}
 
@@ -118,15 +121,23 @@ namespace iGUI
 		public void removeAction(iGUIAction action, string evt) { if (action != null) Destroy(action); }
 	}
 
+	/// <summary>An action the scene gives an element for one event ("onClickUp"); true when it did something.</summary>
 	public class iGUIAction : MonoBehaviour
 	{
 		public string evt;
+		public virtual bool act() { return false; }
 	}
 	public class iGUIPlaySoundAction : iGUIAction
 	{
 		public AudioClip clip;
 	}
-	public class iGUIEnableDisableAction : iGUIAction { }
+	/// <summary>Shows (enable true) or hides another element, as a scene's button does to open or close a window.</summary>
+	public class iGUIEnableDisableAction : iGUIAction
+	{
+		public iGUIElement target;
+		public bool enable = true;
+		public override bool act() { target.setEnabled(enable); return true; }
+	}
 
 	public class iGUIButton : iGUIElement { }
 
