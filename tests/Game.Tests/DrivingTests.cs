@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+/// <summary>
+/// The driving level core on the reverse-parking level: its explanation window, cockpit, views,
+/// judge (CarMove), result (MainControl) and pause menu.
+/// </summary>
+public class DrivingTests
+{
+	// Out of the start box backwards, into space A, forward, back, forward, and back into space B.
+	const string ToSpaceB = "frames 20\nspeed -2\nexit CarParkingStart/Carin\nenter Ku/KUL\nspeed 2\nexit Ku/KUL\nspeed -2\nspeed 2\nspeed -2\nenter Ku/KUR\n";
+	// Forward out to the end zone, back past RTop and into the start box.
+	const string ToStart = "speed 2\nexit Ku/KUR\nstay CarParkingEnd\nexit CarParkingEnd\nenter Ku/RTop\nexit Ku/RTop\nstay CarParkingStart/Carin\n";
+	const string Go = "click button_explain_continue\n";
+
+	static string Level(string commands)
+	{
+		return new HostRun().Run(commands, "Site_Reverse");
+	}
+
+	static void InOrder(string output, params string[] parts)
+	{
+		int at = 0;
+		foreach (string part in parts)
+		{
+			int found = output.IndexOf(part, at, StringComparison.Ordinal);
+			Assert.True(found >= 0, "missing, in order: " + part + "\n" + output);
+			at = found + part.Length;
+		}
+	}
+
+	[Fact]
+	public void TheExplanationWindowShowsTheExerciseAndContinueStartsTheRun()
+	{
+		string output = Level("show\n" + Go + "show");
+		InOrder(output, "Button button_menu [Written/button_menu_orange] (off)", "Container container_explain", "Label label_level \"",
+			"> click button_explain_continue", "Button button_menu [Written/button_menu_orange]\n");
+		Assert.DoesNotContain("container_explain", output.Substring(output.LastIndexOf("> show")));
+	}
+
+	[Fact]
+	public void TheCockpitByTouchSetsTheInputsAndTheCarsGearAndWarnsOfAShiftWithoutTheClutch()
+	{
+		string output = Level(Go + "drag Gears 0 30\ndrag ClutchDrag 0 -100\ndrag Gears -30 0\ndrag Gears 0 30\ndrag ClutchDrag 0 10\nframes 10\n" +
+			"touch Break down\ntouch Break up\ntouch handbrake_off down\ntouch handbrake_on down\ndrag wheel 50 0\ntouch ThrottlePadel down\ntouch ThrottlePadel up");
+		InOrder(output, "Warning 0: Please depress the clutch pedal as you shift a gear.", "Input clutch 1\n",
+			"> drag Gears 0 30", "Input gear 2\nPlayerCar gear 2", "> drag ClutchDrag 0 10", "Input clutch 0.9375", "Input clutch -0",
+			"> touch Break down", "Input handbrake 2", "> touch Break up", "Input handbrake 0", "> touch handbrake_off down", "Input handbrake 2",
+			"> touch handbrake_on down", "Input handbrake 0", "Input steer 0.5", "Input steer 0\n", "Input throttle 1", "Input throttle 0");
+		Assert.DoesNotContain("Error", output);
+	}
+
+	[Fact]
+	public void TheViewButtonTheMirrorsAndThePauseMenuSwitchViews()
+	{
+		string output = Level(Go + "touch changeView up\ntouch leftface doubletap\nclick button_menu\nshow\ncheck checkboxGroup1 3\n" +
+			"click button_pause_continue\ntouch rightface doubletap\nclick button_menu\nshow");
+		InOrder(output, "View 1", "checked=0,0,1,0", "View 3", "checked=0,1,0,0");
+	}
+
+	[Fact]
+	public void AReverseParkingRunDrivenThroughItsStagesPasses()
+	{
+		string output = Level(Go + ToSpaceB + ToStart);
+		InOrder(output, "> stay CarParkingStart/Carin\nPass");
+		Assert.DoesNotContain("Fail", output);
+	}
+
+	/// <summary>CarMove's stages: each foul ends the run with its code, and a run that skips a stage does not pass.</summary>
+	[Theory]
+	[InlineData("speed 2\nexit CarParkingStart/Carin\n", "Fail 10")]
+	[InlineData("speed -2\nexit CarParkingStart/Carin\nenter Ku/LineR\n", "Fail 0")]
+	[InlineData("speed -2\nexit CarParkingStart/Carin\nenter Ku/KUL\nspeed 2\nexit Ku/KUL\nspeed -2\nspeed 2\nspeed -2\nspeed 2\n", "Fail 6")]
+	[InlineData("speed -2\nexit CarParkingStart/Carin\nenter Ku/KUL\nspeed 2\nexit Ku/KUL\nenter Ku/KUR\n" + ToStart, null)]
+	[InlineData(ToSpaceB + "speed 2\nexit Ku/KUR\nstay CarParkingEnd\nstay CarParkingStart/Carin\n", null)]
+	public void ABadRunFailsWithItsCodeOrDoesNotPass(string drive, string result)
+	{
+		string output = Level(Go + "frames 20\n" + drive + "frames 2");
+		Assert.DoesNotContain("Pass", output);
+		if (result == null) Assert.DoesNotContain("Fail", output);
+		else Assert.Contains(result + ":", output);
+	}
+
+	[Fact]
+	public void PauseContinuesRestartsACleanRunAndGoesToTheMainMenu()
+	{
+		string output = Level(Go + "frames 20\nspeed -2\nexit CarParkingStart/Carin\nenter Ku/LineR\nclick button_menu\nshow\nclick button_pause_continue\nshow\n" +
+			"click button_menu\nclick button_pause_restart\nspeed 0\nexit Ku/LineR\nstay CarParkingStart/Carin\n" + ToSpaceB + ToStart +
+			"click button_menu\nclick button_pause_main\nshow");
+		InOrder(output, "Fail 0", "Container container_pause", "> click button_pause_continue", "> show", "> click button_pause_restart",
+			"Input handbrake 2", "> speed 0", "Input handbrake 0", "> stay CarParkingStart/Carin\nPass", "scene MainScene");
+		Assert.DoesNotContain("container_pause", output.Substring(output.IndexOf("> click button_pause_continue")).Split("> click button_menu")[0]);
+	}
+
+	// ---- the referee's rules, in process ----
+
+	[Fact]
+	public void AFoulShowsTheCommonMessageFrom100AndTheExercisesOwnBelowAndOnlyTheFirstReportCounts()
+	{
+		GameConfig.nIsExam = false;
+		GameConfig.nIsRoad = false;
+		GameConfig.nParkingIndex = 8;
+		MainControl referee = new MainControl();
+		referee.OnCrash(0);
+		referee.OnCrash(102);
+		referee.OnLevelUP();
+		Assert.Equal("Enter from left parking space！", referee.message);
+		Assert.False(referee.isPass);
+		referee = new MainControl();
+		referee.OnCrash(102);
+		Assert.Equal("The car collides with something.", referee.message);
+		referee = new MainControl();
+		referee.OnLevelUP();
+		referee.OnCrash(7);
+		Assert.True(referee.isPass);
+		Assert.Null(referee.message);
+	}
+
+	[Fact]
+	public void AnExamPassIsSavedAtTheIndexTheExamGridReadsForTheLevelsCell()
+	{
+		string data = new HostRun().DataPath;
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", data);
+		PlayerSave.getInstance().addPlayer(new PlayerData { nName = "Tester" });
+		string file = Path.Combine(data, "Players", PlayerSave.getInstance().getPlayerData().nFile);
+		Func<string[]> level = () => File.ReadAllLines(file).Single(l => l.StartsWith("level|")).Split('|');
+		GameConfig.nIsExam = true;
+		GameConfig.nIsRoad = false;
+		GameConfig.nParkingIndex = 8;
+		new MainControl().OnLevelUP();
+		Assert.DoesNotContain("True", level());
+		// Cell i of the grid reads nLevelPass[i - 1] (field i of the line) and opens, as
+		// Code_Sublist_Exam0.OnButton sets it, parking index i - 1 (cell 9: 9) or road index i - 10.
+		for (int cell = 1; cell <= 23; cell++)
+		{
+			GameConfig.nIsRoad = cell >= 10;
+			GameConfig.nParkingIndex = cell == 9 ? 9 : cell - 1;
+			GameConfig.nRoadIndex = cell - 10;
+			new MainControl().OnLevelUP();
+			Assert.Equal("True", level()[cell]);
+			Assert.Equal(cell, level().Count(v => v == "True"));
+		}
+		GameConfig.nIsExam = false;
+	}
+}
