@@ -43,7 +43,7 @@ public static class Host
 		if (w.Length == 0 || w[0].StartsWith("#")) return true;
 		Player.Output.WriteLine("> " + line.Trim());
 		try { return Run(w, line.Trim()); }
-		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is FileNotFoundException)
 		{
 			Player.Output.WriteLine("? " + e.Message);
 			return true;
@@ -132,6 +132,8 @@ public static class Host
 			Texture[] images = { e is iGUIImage ? ((iGUIImage)e).image : null, e.style.normal.background, e.label.image };
 			foreach (Texture t in images) if (t != null) parts.Add("[" + t.name + "]");
 			if (!e.isClickable && e is iGUIButton) parts.Add("(off)");
+			if (e.rotation != 0) parts.Add("rot=" + e.rotation.ToString(Inv));
+			if (e.audio != null && e.audio.mute) parts.Add("(muted)");
 			Player.Output.WriteLine("  " + string.Join(" ", parts));
 		}
 		foreach (string caption in Player.GuiCaptions) Player.Output.WriteLine("  gui \"" + caption + "\"");

@@ -66,13 +66,15 @@ public class ProcessControl
 	}
 	
 	/// <summary>
-	/// Replaces the current screen with the next one, so closing next goes back past cur.
+	/// Replaces the current screen with the next one, so closing next goes back past cur; when cur
+	/// was opened from next, it goes back to that one.
 	/// </summary>
 	public static void PopSceneButton_RemoveCur(iGUIButton caller, int cur, int next)
 	{
 		show(cur, false);
 		scenes.Remove(cur);
-		scenes.Add(next);
+		if(curScene != next)
+			scenes.Add(next);
 		show(next, true);
 	}
 }

@@ -197,7 +197,7 @@ namespace iGUI
 	public class iGUISlidePanel : iGUIContainer { }
 	public class iGUIRoot : iGUIContainer { }
 
-	public class iGUIScrollView : iGUIContainer
+	public class iGUIScrollView : iGUIElement
 	{
 		public float areaHeight = 1;
 		public Vector2 scrollPosition;
