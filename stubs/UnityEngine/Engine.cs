@@ -284,7 +284,8 @@ namespace UnityEngine
 			request = client.GetStringAsync(url);
 		}
 
-		public bool isDone { get { return request.IsCompleted; } }
+		/// <summary>Waits up to a frame's real time (0.02 s) for the response, as a frame of Unity's would take.</summary>
+		public bool isDone { get { return ((IAsyncResult)request).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(Time.FrameSeconds)); } }
 		public string error { get { return request.IsFaulted ? request.Exception.InnerException.Message : null; } }
 		public string text { get { try { return request.Result; } catch (AggregateException) { return ""; } } }
 	}

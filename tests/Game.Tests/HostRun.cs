@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -11,6 +12,8 @@ public class HostRun
 {
 	public readonly string DataPath;
 	public readonly string Language;
+	/// <summary>More environment variables for the run, such as http_proxy.</summary>
+	public readonly Dictionary<string, string> Environment = new Dictionary<string, string>();
 
 	public HostRun(string language = "en_US.UTF-8")
 	{
@@ -42,6 +45,7 @@ public class HostRun
 		info.Environment["UNITY_PERSISTENT_DATA_PATH"] = DataPath;
 		info.Environment["GAME_ROOT"] = Root;
 		info.Environment["LANG"] = Language;
+		foreach (KeyValuePair<string, string> v in Environment) info.Environment[v.Key] = v.Value;
 		using (Process p = Process.Start(info))
 		{
 			p.StandardInput.Write(string.Join("\n", commands.Split('\n').Select(l => l.Trim())) + "\nquit\n");
