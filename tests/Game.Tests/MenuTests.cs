@@ -85,7 +85,9 @@ public class MenuTests
 		File.WriteAllText(Path.Combine(run.DataPath, "GameSave.txt"), "True\nTrue\nFalse\n111111.txt\n");
 		// Ann is first or second as the folder lists the files: one of the two arrows takes the click
 		// and slides to Bob, and the other is ignored while the carousel moves.
-		string output = run.Run("click _Button_Start\nclick m_PlayerInfo_Button_Head\nclick _Button_Change\nclick button_next\nclick button_prev\nframes 40\nclick _Button_Sure\nshow");
+		string output = run.Run("click _Button_Start\nclick m_PlayerInfo_Button_Head\nclick _Button_Change\nclick button_next\nclick button_prev\nframes 40\nclick _Button_Sure\nshow\n"
+			+ "click _Button_Change\nclick _Button_CreateNew\nshow\nclick _Button_Return\nshow");
+		Assert.Equal(new[] { "playerInfo_container", "create_container", "playerInfo_container" }, Screens(output));
 		Assert.Equal("222222.txt", run.File("GameSave.txt").Split('\n')[3]);
 		Assert.Contains("m_Label_Name \"Bob\"", output);
 		Assert.Contains("_Lable_Sex \"Male\"", output);
@@ -116,8 +118,8 @@ public class MenuTests
 		string output = new HostRun("zh_CN.UTF-8").Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Written\nclick _Button_Chapter\nshow\n"
 			+ "click _Button_Return\nshow\nclick _Button_Return\nclick _Button_Site\nclick _Button_Site3\nshow\nclick _Button_Return\nshow\n"
 			+ "click _Button_Site3\nclick _Button_Continue\nload MainScene\nclick _Button_Start\nclick m_Button_Pratice\nclick _Button_Road\nclick _Button_Road9\nshow\n"
-			+ "click _Button_Return\nshow\nclick _Button_Return\nshow\nclick _Button_Road\nclick _Button_Road9\nclick _Button_Lession\nload MainScene\nclick _Button_Start\nclick m_Button_Pratice\nclick _Button_FreePractice");
-		Assert.Equal(new[] { "chapter_container", "written_container", "explain_container", "sites_container", "explain_container", "road_container", "subject_container" },
+			+ "click _Button_Return\nshow\nclick _Button_Return\nshow\nclick _Button_Return\nshow\nclick m_Button_Pratice\nclick _Button_Road\nclick _Button_Road9\nclick _Button_Lession\nload MainScene\nclick _Button_Start\nclick m_Button_Pratice\nclick _Button_FreePractice");
+		Assert.Equal(new[] { "chapter_container", "written_container", "explain_container", "sites_container", "explain_container", "road_container", "subject_container", "mode_container" },
 			Screens(output).Where(s => s != "").ToArray());
 		Assert.Contains("_Label_Text0 \"Slope way starting & parking\"", output);
 		Assert.Contains("_Label_Text0 \"Overtaking\"", output);
@@ -132,7 +134,7 @@ public class MenuTests
 	{
 		HostRun run = new HostRun();
 		Profile(run, "111111.txt", "name|Ann;pass_written|True;level|True|False|True" + NoPasses);
-		string output = run.Run("click _Button_Start\nclick m_Button_Exam\nshow\nclick m_PlayerInfo_Button_Head\nshow\nclick _Button_Exam\nclick _Button_Level2\nshow\nclick _Button_Return\nclick _Button_Return\nshow");
+		string output = run.Run("click _Button_Start\nclick m_Button_Exam\nshow\nclick m_PlayerInfo_Button_Head\nshow\nclick _Button_Return\nshow\nclick m_PlayerInfo_Button_Head\nclick _Button_Exam\nclick _Button_Level2\nshow\nclick _Button_Return\nclick _Button_Return\nshow");
 		string grid = output.Split("scene MainScene")[1];
 		string[] cells = grid.Split("Container _Cell").Skip(1).ToArray();
 		Assert.Contains("[SiteList_Exam/Pass]", cells[0]);
@@ -144,6 +146,6 @@ public class MenuTests
 		Assert.Contains("[SiteList_Exam/Disable]", cells[23]);
 		Assert.Contains("_Image_Written0 [PlayerInfo/playerInfo_written_Pass]", output);
 		Assert.Contains("_Label_Text0 \"Curve driving (S bend):\"", output);
-		Assert.Equal(new[] { "exam_container", "playerInfo_container", "explain_container", "mode_container" }, Screens(output));
+		Assert.Equal(new[] { "exam_container", "playerInfo_container", "exam_container", "explain_container", "mode_container" }, Screens(output));
 	}
 }
