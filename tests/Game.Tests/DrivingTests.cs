@@ -15,9 +15,10 @@ public class DrivingTests
 	const string ToStart = "speed 2\nexit Ku/KUR\nstay CarParkingEnd\nexit CarParkingEnd\nenter Ku/RTop\nexit Ku/RTop\nstay CarParkingStart/Carin\n";
 	const string Go = "click button_explain_continue\n";
 
+	/// <summary>Mode > Practice > Site > reverse parking > Continue, then the commands.</summary>
 	static string Level(string commands)
 	{
-		return new HostRun().Run(commands, "Site_Reverse");
+		return new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Site\nclick _Button_Site8\nclick _Button_Continue\nframes 1\n" + commands);
 	}
 
 	static void InOrder(string output, params string[] parts)
@@ -35,7 +36,7 @@ public class DrivingTests
 	public void TheExplanationWindowShowsTheExerciseAndContinueStartsTheRun()
 	{
 		string output = Level("show\n" + Go + "show");
-		InOrder(output, "Button button_menu [Written/button_menu_orange] (off)", "Container container_explain", "Label label_level \"",
+		InOrder(output, "Button button_menu [Written/button_menu_orange] (off)", "Container container_explain", "Label label_level \"Driving a car from one parking space to another one\"",
 			"> click button_explain_continue", "Button button_menu [Written/button_menu_orange]\n");
 		Assert.DoesNotContain("container_explain", output.Substring(output.LastIndexOf("> show")));
 	}
@@ -66,13 +67,14 @@ public class DrivingTests
 		string output = Level(Go + ToSpaceB + ToStart);
 		InOrder(output, "> stay CarParkingStart/Carin\nPass");
 		Assert.DoesNotContain("Fail", output);
+		Assert.DoesNotContain("Error", output);
 	}
 
 	/// <summary>CarMove's stages: each foul ends the run with its code, and a run that skips a stage does not pass.</summary>
 	[Theory]
-	[InlineData("speed 2\nexit CarParkingStart/Carin\n", "Fail 10")]
-	[InlineData("speed -2\nexit CarParkingStart/Carin\nenter Ku/LineR\n", "Fail 0")]
-	[InlineData("speed -2\nexit CarParkingStart/Carin\nenter Ku/KUL\nspeed 2\nexit Ku/KUL\nspeed -2\nspeed 2\nspeed -2\nspeed 2\n", "Fail 6")]
+	[InlineData("speed 2\nexit CarParkingStart/Carin\n", "Fail 10: Please back up the car to the parking space at a time！")]
+	[InlineData("speed -2\nexit CarParkingStart/Carin\nenter Ku/LineR\n", "Fail 0: Enter from left parking space！")]
+	[InlineData("speed -2\nexit CarParkingStart/Carin\nenter Ku/KUL\nspeed 2\nexit Ku/KUL\nspeed -2\nspeed 2\nspeed -2\nspeed 2\n", "Fail 6: You fail to drive the car to the appointed location after driving the car forward twice")]
 	[InlineData("speed -2\nexit CarParkingStart/Carin\nenter Ku/KUL\nspeed 2\nexit Ku/KUL\nenter Ku/KUR\n" + ToStart, null)]
 	[InlineData(ToSpaceB + "speed 2\nexit Ku/KUR\nstay CarParkingEnd\nstay CarParkingStart/Carin\n", null)]
 	public void ABadRunFailsWithItsCodeOrDoesNotPass(string drive, string result)
@@ -80,7 +82,7 @@ public class DrivingTests
 		string output = Level(Go + "frames 20\n" + drive + "frames 2");
 		Assert.DoesNotContain("Pass", output);
 		if (result == null) Assert.DoesNotContain("Fail", output);
-		else Assert.Contains(result + ":", output);
+		else Assert.Contains(result, output);
 	}
 
 	[Fact]
@@ -121,16 +123,21 @@ public class DrivingTests
 	[Fact]
 	public void AnExamPassIsSavedAtTheIndexTheExamGridReadsForTheLevelsCell()
 	{
-		string data = new HostRun().DataPath;
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", data);
+		HostRun run = new HostRun();
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", run.DataPath);
 		PlayerSave.getInstance().addPlayer(new PlayerData { nName = "Tester" });
-		string file = Path.Combine(data, "Players", PlayerSave.getInstance().getPlayerData().nFile);
+		string file = Path.Combine(run.DataPath, "Players", PlayerSave.getInstance().getPlayerData().nFile);
 		Func<string[]> level = () => File.ReadAllLines(file).Single(l => l.StartsWith("level|")).Split('|');
 		GameConfig.nIsExam = true;
 		GameConfig.nIsRoad = false;
 		GameConfig.nParkingIndex = 8;
 		new MainControl().OnLevelUP();
 		Assert.DoesNotContain("True", level());
+		// Cell 9 of the grid opens the continuous discs (parking index 9).
+		GameConfig.nParkingIndex = 9;
+		new MainControl().OnLevelUP();
+		string[] cells = run.Run("click _Button_Start\nclick m_Button_Exam\nshow").Split("Container _Cell").Skip(1).ToArray();
+		Assert.Equal(new[] { 9 }, Enumerable.Range(0, 24).Where(i => cells[i].Contains("[SiteList_Exam/Pass]")));
 		// Cell i of the grid reads nLevelPass[i - 1] (field i of the line) and opens, as
 		// Code_Sublist_Exam0.OnButton sets it, parking index i - 1 (cell 9: 9) or road index i - 10.
 		for (int cell = 1; cell <= 23; cell++)
@@ -140,7 +147,7 @@ public class DrivingTests
 			GameConfig.nRoadIndex = cell - 10;
 			new MainControl().OnLevelUP();
 			Assert.Equal("True", level()[cell]);
-			Assert.Equal(cell, level().Count(v => v == "True"));
+			Assert.Equal(cell < 9 ? cell + 1 : cell, level().Count(v => v == "True"));
 		}
 		GameConfig.nIsExam = false;
 	}
