@@ -74,10 +74,10 @@ public static class Host
 			case "slide": Input<iGUIIntHorizontalSlider>(w[1], s => s.slide(int.Parse(w[2], Inv))); break;
 			case "check": Input<iGUICheckboxGroup>(w[1], c => c.check(int.Parse(w[2], Inv))); break;
 			case "gui": Player.PressGui(Rest(line, 1)); Player.Frame(); break;
-			case "enter": Contact(w[1], "OnTriggerEnter"); break;
-			case "stay": Contact(w[1], "OnTriggerStay"); break;
-			case "exit": Contact(w[1], "OnTriggerExit"); break;
-			case "hit": Contact(w[1], "OnCollisionEnter"); break;
+			case "enter": Contact(w, "OnTriggerEnter"); break;
+			case "stay": Contact(w, "OnTriggerStay"); break;
+			case "exit": Contact(w, "OnTriggerExit"); break;
+			case "hit": Contact(w, "OnCollisionEnter"); break;
 			case "speed":
 				Transform car = Car();
 				car.rigidbody.velocity = car.forward * float.Parse(w[1], Inv);
@@ -155,9 +155,10 @@ public static class Host
 		return t.gameObject;
 	}
 
-	static void Contact(string name, string message)
+	/// <summary>enter OBJECT [OTHER]: the car's contact with the object, or the other object's.</summary>
+	static void Contact(string[] w, string message)
 	{
-		Player.Contact(Car().gameObject, Object(name), message);
+		Player.Contact(w.Length > 2 ? Object(w[2]) : Car().gameObject, Object(w[1]), message);
 		Player.Frame();
 	}
 

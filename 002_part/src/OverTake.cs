@@ -60,8 +60,8 @@ public class OverTake : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        // Touching the target car counts as crash 2. The player only passes when entering with the
-        // angle under 30 degrees.
+        // The target car entering the zone first counts as crash 2. The player only passes when
+        // entering with the angle under 30 degrees.
         if (other.transform.root.name == targetCar.name && !isPuse)
         {
             mainControl.OnCrash(2);

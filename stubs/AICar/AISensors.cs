@@ -1,4 +1,5 @@
-// Stand-in for the AI-car asset on the car to overtake: no driving; it records what it is told.
+// Stand-in for the AI-car asset on the car to overtake (its AISensors and the driver that takes the
+// setCanAutoRun and SpeedDownAndGoBack messages, in one): no driving; it records what it is told.
 using UnityEngine;
 
 public class AISensors : MonoBehaviour
