@@ -107,9 +107,15 @@ public static class Host
 	static iGUIElement Element(string name)
 	{
 		List<iGUIElement> all = Elements().Where(x => x.variableName == name || x.name == name).ToList();
-		iGUIElement e = all.FirstOrDefault(x => x.isClickable) ?? all.FirstOrDefault(x => x.isVisible) ?? all.FirstOrDefault();
+		iGUIElement e = all.FirstOrDefault(x => x.isClickable && OnScreen(x)) ?? all.FirstOrDefault(x => x.isClickable) ?? all.FirstOrDefault(x => x.isVisible) ?? all.FirstOrDefault();
 		if (e == null) Player.Output.WriteLine("? no element " + name);
 		return e;
+	}
+
+	/// <summary>Within the screen: an element moved off it (the question slots either side of a swipe) is not shown.</summary>
+	static bool OnScreen(iGUIElement e)
+	{
+		return e.rect.xMax >= 0 && e.rect.x <= Screen.width && e.rect.yMax >= 0 && e.rect.y <= Screen.height;
 	}
 
 	static void Input<T>(string name, Action<T> act) where T : iGUIElement
@@ -122,7 +128,7 @@ public static class Host
 	static void Show()
 	{
 		Player.Output.WriteLine("scene " + Player.SceneName);
-		foreach (iGUIElement e in Elements().Where(x => x.isVisible && !(x is iGUIRoot)))
+		foreach (iGUIElement e in Elements().Where(x => x.isVisible && OnScreen(x) && !(x is iGUIRoot)))
 		{
 			List<string> parts = new List<string> { e.GetType().Name.Substring(4), e.variableName };
 			if (!string.IsNullOrEmpty(e.label.text)) parts.Add("\"" + e.label.text.Replace("\n", "\\n") + "\"");

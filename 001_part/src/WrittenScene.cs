@@ -1311,22 +1311,27 @@ public class WrittenScene : MonoBehaviour
         }
 
         TopicData data = WrittenTopics.getInstance.curData();
-        // Single-answer topics are graded on tap, so the explain button is hidden for them.
-        // Multi-answer topics show it only while ungraded, to let the user submit their selection.
-        if (data.nAnswerArray.Count <= 1)
+        // Single-answer topics are graded on tap, so the explain button is hidden for them until
+        // graded. Ungraded multi-answer topics show it to submit the selection; once graded it
+        // switches between the explanation and the question.
+        if (m_ExplainType == ExplainType.TYPE_NULL && data.nAnswerArray.Count <= 1)
         {
             _Button_Explain.setEnabled(false);
         }
         else
         {
+            _Button_Explain.setEnabled(true);
             if (m_ExplainType == ExplainType.TYPE_NULL)
             {
-                _Button_Explain.setEnabled(true);
                 Code_Tools.setImage(_Button_Explain, STRING_ANSWER_NORMAL, STRING_ANSWER_PUSHED);
+            }
+            else if (m_ExplainType == ExplainType.TYPE_SUMBIT)
+            {
+                Code_Tools.setImage(_Button_Explain, STRING_EXPLAIN_NORMAL, STRING_EXPLAIN_PUSHED);
             }
             else
             {
-                _Button_Explain.setEnabled(false);
+                Code_Tools.setImage(_Button_Explain, STRING_TOPIC_NORMAL, STRING_TOPIC_PUSHED);
             }
         }
     }

@@ -127,9 +127,8 @@ public class WrittenTopics : MonoBehaviour
 					break;
 				}
 				
-				// The upper bound of the integer Random.Range is exclusive, so the last remaining
-				// entry is picked only through the single-entry branch.
-				randomInt = Random.Range(0, tempArray.Count - 1);
+				// The upper bound of the integer Random.Range is exclusive.
+				randomInt = Random.Range(0, tempArray.Count);
 				
 				string tempStr = tempArray[randomInt].ToString ();
 				tempArray.RemoveAt(randomInt);

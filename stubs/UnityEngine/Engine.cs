@@ -175,7 +175,10 @@ namespace UnityEngine
 	{
 		public const float FrameSeconds = 0.02f;
 		public static float timeScale = 1f;
-		public static float time { get; internal set; }
+		static double now;
+		/// <summary>Counted in double precision, as Unity does, so that a long wait does not drift.</summary>
+		public static float time { get { return (float)now; } }
+		internal static void Advance() { now += deltaTime; }
 		public static float deltaTime { get { return FrameSeconds * timeScale; } }
 	}
 

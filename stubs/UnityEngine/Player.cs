@@ -144,15 +144,17 @@ namespace UnityEngine
 
 		// ---- messages ----
 
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
 		static MethodInfo Method(Type type, string name)
 		{
-			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-			{
-				MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+			MethodInfo found;
+			if (methods.TryGetValue((type, name), out found)) return found;
+			for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
+				found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
 					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1);
-				if (m != null) return m;
-			}
-			return null;
+			methods[(type, name)] = found;
+			return found;
 		}
 
 		/// <summary>Calls the named method on one script if it has it; false when it has none.</summary>
@@ -249,23 +251,27 @@ namespace UnityEngine
 		static List<MonoBehaviour> Live()
 		{
 			List<MonoBehaviour> l = new List<MonoBehaviour>();
-			foreach (GameObject g in AllObjects())
-				if (g.activeInHierarchy)
-					foreach (Component c in g.components) if (c is MonoBehaviour && !c.destroyed) l.Add((MonoBehaviour)c);
+			foreach (GameObject r in roots.ToArray()) Live(r, l);
 			return l;
+		}
+		static void Live(GameObject g, List<MonoBehaviour> l)
+		{
+			if (g.destroyed || !g.activeSelf) return;
+			foreach (Component c in g.components) if (c is MonoBehaviour && !c.destroyed) l.Add((MonoBehaviour)c);
+			foreach (Transform t in g.transform.children) Live(t.gameObject, l);
 		}
 
 		static void Each(List<MonoBehaviour> list, string method)
 		{
 			foreach (MonoBehaviour b in list)
-				if (!b.destroyed && b.enabled && b.started && b.gameObject.activeInHierarchy) Call(b, method, null, false);
+				if (Method(b.GetType(), method) != null && !b.destroyed && b.enabled && b.started && b.gameObject.activeInHierarchy) Call(b, method, null, false);
 		}
 
 		/// <summary>One frame: Start for new scripts, Update, invokes, coroutines, LateUpdate, OnGUI, then a pending scene load.</summary>
 		public static void Frame()
 		{
 			FrameCount++;
-			Time.time += Time.deltaTime;
+			Time.Advance();
 			List<MonoBehaviour> live = Live();
 			foreach (MonoBehaviour b in live)
 				if (!b.started && b.enabled && !b.destroyed) { b.started = true; Call(b, "Start", null, false); }

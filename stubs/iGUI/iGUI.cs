@@ -1,8 +1,10 @@
 // Stand-in for the iGUI asset: elements are MonoBehaviours in the object tree. setEnabled shows or hides
 // an element and calls <variableName>_Enable/_Disable on the scene's iGUICode_* script; a click calls
 // <clickHandler>_ClickUp (clickHandler defaults to the variableName); text fields, sliders and checkbox
-// groups call <variableName>_ValueChange. Positions are stored as given; rect is the same box in pixels,
-// values of 1 or less being fractions of the parent's box. Nothing is drawn.
+// groups call <variableName>_ValueChange; after the handler, a clicked element's enable/disable actions show
+// or hide their target. Positions are stored as given; rect is the same box in pixels, values of 1 or
+// less being fractions of the parent's box (for x and y, of the room the element leaves in it, so 0.5
+// centres it and 1 aligns it right or at the bottom). Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,6 +68,7 @@ namespace iGUI
 		{
 			if (!isClickable) return false;
 			if (!Dispatch((clickHandler ?? variableName) + "_ClickUp")) Debug.LogError("no handler " + (clickHandler ?? variableName) + "_ClickUp for " + name);
+			foreach (iGUIEnableDisableAction a in GetComponents<iGUIEnableDisableAction>()) a.targetElement.setEnabled(a.enable);
 			return true;
 		}
 
@@ -100,7 +103,8 @@ namespace iGUI
 		{
 			iGUIElement parent = transform.parent == null ? null : transform.parent.GetComponent<iGUIElement>();
 			Rect p = parent == null ? new Rect(0, 0, Screen.width, Screen.height) : parent.rect;
-			rect = new Rect(p.x + Part(box.x, p.width), p.y + Part(box.y, p.height), Part(box.width, p.width), Part(box.height, p.height));
+			float w = Part(box.width, p.width), h = Part(box.height, p.height);
+			rect = new Rect(p.x + Part(box.x, p.width - w), p.y + Part(box.y, p.height - h), w, h);
 			for (int i = 0; i < transform.childCount; i++)
 				foreach (iGUIElement e in transform.GetChild(i).GetComponents<iGUIElement>()) e.Layout();
 		}
@@ -126,7 +130,12 @@ namespace iGUI
 	{
 		public AudioClip clip;
 	}
-	public class iGUIEnableDisableAction : iGUIAction { }
+	/// <summary>Shows (enable) or hides its target element when its own element is clicked.</summary>
+	public class iGUIEnableDisableAction : iGUIAction
+	{
+		public iGUIElement targetElement;
+		public bool enable;
+	}
 
 	public class iGUIButton : iGUIElement { }
 
