@@ -11,7 +11,7 @@ public class GameConfig
 	public static int	nWrittenType			= 0;
 	public static int	nWrittenChapterIndex	= 0;
 	// The chapters Resources/TopicBank/chapterN holds.
-	public static int	nWrittenChapterNum		= 2;
+	public static int	nWrittenChapterNum		= 4;
 	// GameMode: 0 lesson, 1 level, 2 demo
 	public static int	nGameMode				= 0;
 	public static bool	nIsExam					= false;
