@@ -1,9 +1,9 @@
 // Stand-in for the iGUI asset: elements are MonoBehaviours in the object tree. setEnabled shows or hides
 // an element and calls <variableName>_Enable/_Disable on the scene's iGUICode_* script; a click calls
-// <clickHandler>_ClickUp (clickHandler defaults to the variableName); text fields, sliders and checkbox
-// groups call <variableName>_ValueChange; after the handler, a clicked element's enable/disable actions show
-// or hide their target. Positions are stored as given; rect is the same box in pixels, values of 1 or
-// less being fractions of the parent's box (for x and y, of the room the element leaves in it, so 0.5
+// <clickHandler>_ClickUp (clickHandler defaults to the variableName), then the element's onClickUp actions
+// (an iGUIEnableDisableAction shows or hides its target); text fields, sliders and checkbox groups call
+// <variableName>_ValueChange. Positions are stored as given; rect is the same box in pixels, values of 1
+// or less being fractions of the parent's box (for x and y, of the room the element leaves in it, so 0.5
 // centres it and 1 aligns it right or at the bottom). Nothing is drawn.
 using System;
 using System.Collections.Generic;
@@ -67,8 +67,9 @@ namespace iGUI
 		public bool click()
 		{
 			if (!isClickable) return false;
-			if (!Dispatch((clickHandler ?? variableName) + "_ClickUp")) Debug.LogError("no handler " + (clickHandler ?? variableName) + "_ClickUp for " + name);
-			foreach (iGUIEnableDisableAction a in GetComponents<iGUIEnableDisableAction>()) a.targetElement.setEnabled(a.enable);
+			bool handled = Dispatch((clickHandler ?? variableName) + "_ClickUp"), acted = false;
+			foreach (iGUIAction a in GetComponents<iGUIAction>()) if (a.evt == "onClickUp") acted |= a.act();
+			if (!handled && !acted) Debug.LogError("no handler " + (clickHandler ?? variableName) + "_ClickUp for " + name);
 			return true;
 		}
 
@@ -122,19 +123,22 @@ namespace iGUI
 		public void removeAction(iGUIAction action, string evt) { if (action != null) Destroy(action); }
 	}
 
+	/// <summary>An action the scene gives an element for one event ("onClickUp"); true when it did something.</summary>
 	public class iGUIAction : MonoBehaviour
 	{
 		public string evt;
+		public virtual bool act() { return false; }
 	}
 	public class iGUIPlaySoundAction : iGUIAction
 	{
 		public AudioClip clip;
 	}
-	/// <summary>Shows (enable) or hides its target element when its own element is clicked.</summary>
+	/// <summary>Shows (enable true) or hides another element, as a scene's button does to open or close a window.</summary>
 	public class iGUIEnableDisableAction : iGUIAction
 	{
-		public iGUIElement targetElement;
-		public bool enable;
+		public iGUIElement target;
+		public bool enable = true;
+		public override bool act() { target.setEnabled(enable); return true; }
 	}
 
 	public class iGUIButton : iGUIElement { }
