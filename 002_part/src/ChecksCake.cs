@@ -343,8 +343,7 @@ public class ChecksCake : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Only the trigger and touch flags are cleared here. isUpdate and isRunning keep their current
-	/// values.
+	/// The trigger and touch flags are cleared, and the judging starts again as at the start.
 	/// </summary>
 	public void  GameReStart (){
 		Debug.Log("function GameReStart!");
@@ -360,6 +359,9 @@ public class ChecksCake : MonoBehaviour {
 		isCakeCollision4 = false;
 		isCakeCollision5 = false;
 		isCakeCollision6 = false;
+		endArea.isTriged = false;
+		isUpdate = true;
+		isRunning = false;
 	}
 	
 	

@@ -121,6 +121,7 @@ public class LimitWideDoor : MonoBehaviour
         trig2.isTriged = false;
         trig3.isTriged = false;
         endTrig.isTriged = false;
+        isOver = false;
     }
 
     /// <summary>

@@ -128,6 +128,7 @@ public class MetersAddAndSubtract : MonoBehaviour
         lastGear = 1;
         currentGear = 1;
         isOver = false;
+        ((ObjectTrigger)endPosition.GetComponent(typeof(ObjectTrigger))).isTriged = false;
     }
 
     public virtual void playerFoul(int index)
