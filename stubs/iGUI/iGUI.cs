@@ -1,9 +1,10 @@
 // Stand-in for the iGUI asset: elements are MonoBehaviours in the object tree. setEnabled shows or hides
 // an element and calls <variableName>_Enable/_Disable on the scene's iGUICode_* script; a click calls
-// <clickHandler>_ClickUp (clickHandler defaults to the variableName) after the element's onClickUp actions
+// <clickHandler>_ClickUp (clickHandler defaults to the variableName), then the element's onClickUp actions
 // (an iGUIEnableDisableAction shows or hides its target); text fields, sliders and checkbox groups call
-// <variableName>_ValueChange. Positions are stored as given; rect is the same box in pixels,
-// values of 1 or less being fractions of the parent's box. Nothing is drawn.
+// <variableName>_ValueChange. Positions are stored as given; rect is the same box in pixels, values of 1
+// or less being fractions of the parent's box (for x and y, of the room the element leaves in it, so 0.5
+// centres it and 1 aligns it right or at the bottom). Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,9 +67,9 @@ namespace iGUI
 		public bool click()
 		{
 			if (!isClickable) return false;
-			bool acted = false;
+			bool handled = Dispatch((clickHandler ?? variableName) + "_ClickUp"), acted = false;
 			foreach (iGUIAction a in GetComponents<iGUIAction>()) if (a.evt == "onClickUp") acted |= a.act();
-			if (!Dispatch((clickHandler ?? variableName) + "_ClickUp") && !acted) Debug.LogError("no handler " + (clickHandler ?? variableName) + "_ClickUp for " + name);
+			if (!handled && !acted) Debug.LogError("no handler " + (clickHandler ?? variableName) + "_ClickUp for " + name);
 			return true;
 		}
 
@@ -103,7 +104,8 @@ namespace iGUI
 		{
 			iGUIElement parent = transform.parent == null ? null : transform.parent.GetComponent<iGUIElement>();
 			Rect p = parent == null ? new Rect(0, 0, Screen.width, Screen.height) : parent.rect;
-			rect = new Rect(p.x + Part(box.x, p.width), p.y + Part(box.y, p.height), Part(box.width, p.width), Part(box.height, p.height));
+			float w = Part(box.width, p.width), h = Part(box.height, p.height);
+			rect = new Rect(p.x + Part(box.x, p.width - w), p.y + Part(box.y, p.height - h), w, h);
 			for (int i = 0; i < transform.childCount; i++)
 				foreach (iGUIElement e in transform.GetChild(i).GetComponents<iGUIElement>()) e.Layout();
 		}
