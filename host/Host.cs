@@ -92,6 +92,7 @@ public static class Host
 			case "touch": Touch(w[1], w[2]); break;
 			case "drag": Drag(w[1], float.Parse(w[2], Inv), float.Parse(w[3], Inv)); break;
 			case "swipe": Swipe(float.Parse(w[1], Inv), float.Parse(w[2], Inv)); break;
+			case "pinch": Pinch(int.Parse(w[1], Inv)); break;
 			default: Player.Output.WriteLine("? unknown command " + w[0]); break;
 		}
 		return true;
@@ -223,7 +224,7 @@ public static class Host
 	static void Swipe(float dx, float dy)
 	{
 		Vector2 start = new Vector2(Screen.width / 2f, Screen.height / 2f), end = start + new Vector2(dx, dy);
-		foreach (GameObject g in Player.AllObjects().Where(o => o.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethod("On_Swipe") != null)).ToList())
+		foreach (GameObject g in Takers("On_Swipe"))
 		{
 			Send(g, "On_TouchDown", At(null, start, start));
 			for (int i = 1; i <= Steps; i++)
@@ -236,5 +237,19 @@ public static class Host
 			}
 			Send(g, "On_TouchUp", At(null, end, start));
 		}
+	}
+
+	static List<GameObject> Takers(string message)
+	{
+		return Player.AllObjects().Where(o => o.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethod(message) != null)).ToList();
+	}
+
+	/// <summary>A two-finger pinch by D pixels (in when negative, out when positive), to every script that takes it.</summary>
+	static void Pinch(int delta)
+	{
+		string message = delta < 0 ? "On_PinchIn" : "On_PinchOut";
+		foreach (GameObject g in Takers(message))
+			Send(g, message, new Gesture { position = new Vector2(Screen.width / 2f, Screen.height / 2f), deltaPinch = Math.Abs(delta), touchCount = 2 }, false);
+		Player.Frame();
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for Unity's scene files: reads the plain list Scenes/NAME.txt.
-// One object a line, children indented by two spaces: `name [object settings] [Script [its settings]]...`.
+// One object a line, children indented by two spaces: `name [object settings] [Script [its settings]]...`
+// (a name with spaces in quotes).
 // Object settings: tag=T, pos=x,y,z, rot=x,y,z (euler), active=false. A script's settings set its fields
 // or properties: numbers, true/false, enum names, x,y,z vectors, "quoted text", and other objects by name
 // or path. `include PART` inserts Scenes/PART.txt at that depth. A script's public object fields that are
@@ -49,7 +50,7 @@ namespace UnityEngine
 			foreach (KeyValuePair<int, string> line in Lines(name, 0))
 			{
 				List<string> tokens = Tokens(line.Value);
-				GameObject g = new GameObject(tokens[0]);
+				GameObject g = new GameObject(tokens[0].Trim('"'));
 				if (line.Key > 0)
 				{
 					g.transform.parent = stack[line.Key - 1].transform;

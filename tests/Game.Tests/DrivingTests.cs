@@ -21,7 +21,7 @@ public class DrivingTests
 		return new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Site\nclick _Button_Site8\nclick _Button_Continue\nframes 1\n" + commands);
 	}
 
-	static void InOrder(string output, params string[] parts)
+	internal static void InOrder(string output, params string[] parts)
 	{
 		int at = 0;
 		foreach (string part in parts)

@@ -9,7 +9,7 @@ public class MenuTests
 	const string NoPasses = "|False|False|False|False|False|False|False|False|False|False|False|False|False|False|False|False|False|False|False|False";
 
 	/// <summary>A profile file in the run's Players folder.</summary>
-	static void Profile(HostRun run, string file, string lines)
+	internal static void Profile(HostRun run, string file, string lines)
 	{
 		Directory.CreateDirectory(Path.Combine(run.DataPath, "Players"));
 		File.WriteAllText(Path.Combine(run.DataPath, "Players", file), "file|" + file + "\n" + lines.Replace(";", "\n") + "\n");
@@ -102,10 +102,8 @@ public class MenuTests
 	{
 		HostRun run = new HostRun();
 		Profile(run, "111111.txt", "name|Ann;card|1");
-		string output = run.Run("click _Button_Start\nshow\nclick m_Button_Road");
+		string output = run.Run("click _Button_Start\nshow");
 		Assert.Contains("m_Button_Exam [ModeScene/exam_orange]", output);
-		Assert.Contains("no scene list", output);
-		Assert.Contains("LevelScene.txt", output);
 		Profile(run, "111111.txt", "name|Ann;card|2");
 		output = run.Run("click _Button_Start\nshow\nclick m_Button_Road\nshow");
 		Assert.Contains("m_Button_Exam [ModeScene/recover_orange]", output);
@@ -118,14 +116,13 @@ public class MenuTests
 		string output = new HostRun("zh_CN.UTF-8").Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Written\nclick _Button_Chapter\nshow\n"
 			+ "click _Button_Return\nshow\nclick _Button_Return\nclick _Button_Site\nclick _Button_Site3\nshow\nclick _Button_Return\nshow\n"
 			+ "click _Button_Site3\nclick _Button_Continue\nload MainScene\nclick _Button_Start\nclick m_Button_Pratice\nclick _Button_Road\nclick _Button_Road9\nshow\n"
-			+ "click _Button_Return\nshow\nclick _Button_Return\nshow\nclick _Button_Return\nshow\nclick m_Button_Pratice\nclick _Button_Road\nclick _Button_Road9\nclick _Button_Lession\nload MainScene\nclick _Button_Start\nclick m_Button_Pratice\nclick _Button_FreePractice");
+			+ "click _Button_Return\nshow\nclick _Button_Return\nshow\nclick _Button_Return\nshow\nclick m_Button_Pratice\nclick _Button_Road\nclick _Button_Road9\nclick _Button_Lession");
 		Assert.Equal(new[] { "chapter_container", "written_container", "explain_container", "sites_container", "explain_container", "road_container", "subject_container", "mode_container" },
 			Screens(output).Where(s => s != "").ToArray());
 		Assert.Contains("_Label_Text0 \"Slope way starting & parking\"", output);
 		Assert.Contains("_Label_Text0 \"Overtaking\"", output);
 		Assert.Matches("no scene list .*Site_RampStart.txt", output);
 		Assert.Matches("no scene list .*RoadDemo_Overtake.txt", output);
-		Assert.Matches("no scene list .*FreePractice.txt", output);
 		Assert.DoesNotContain("takes no click", output);
 	}
 

@@ -1,0 +1,44 @@
+using Xunit;
+
+/// <summary>Driving with no judge: free practice with the car selection, and free road driving for a player whose card is 1.</summary>
+public class FreeDrivingTests
+{
+	// First gear with the clutch, a turn of the wheel, throttle, a drive and a stop.
+	const string Drive = "drag ClutchDrag 0 -100\ndrag Gears -30 0\ndrag Gears 0 30\ndrag ClutchDrag 0 10\ndrag wheel -50 0\ntouch ThrottlePadel down\nspeed 5\nframes 50\n"
+		+ "touch ThrottlePadel up\ntouch Break down\nspeed 0\nframes 10";
+
+	static void DrivesFreely(string output)
+	{
+		DrivingTests.InOrder(output, "PlayerCar gear 2", "Input steer -0.5", "Input throttle 1", "> speed 5", "Input handbrake 2", "> frames 10");
+		Assert.DoesNotContain("Fail", output);
+		Assert.DoesNotContain("Pass", output);
+		Assert.DoesNotContain("Error", output);
+	}
+
+	[Fact]
+	public void FreePracticeFromThePracticeListDrivesWithNoJudge()
+	{
+		string output = new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_FreePractice\nframes 1\nshow\n" + Drive);
+		Assert.Contains("scene FreePractice", output);
+		DrivesFreely(output);
+	}
+
+	[Fact]
+	public void TheCarSelectionButtonsStepBackAndOnThroughTheCars()
+	{
+		string output = new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_FreePractice\nframes 1\ntouch nextCar up\ntouch lostCar up\ntouch lostCar up");
+		DrivingTests.InOrder(output, "Car car0", "> touch nextCar up", "Car car1", "> touch lostCar up", "Car car0", "> touch lostCar up", "Car car2");
+	}
+
+	[Fact]
+	public void FreeRoadDrivingOpensFromTheModeMenuOnlyForACardOf1()
+	{
+		HostRun run = new HostRun();
+		MenuTests.Profile(run, "111111.txt", "name|Ann;card|1");
+		string output = run.Run("click _Button_Start\nclick m_Button_Road\nshow\n" + Drive);
+		Assert.Contains("scene LevelScene", output);
+		DrivesFreely(output);
+		MenuTests.Profile(run, "111111.txt", "name|Ann;card|0");
+		Assert.Contains("scene MainScene\n  Image _Image_Default\n  Container mode_container", run.Run("click _Button_Start\nclick m_Button_Road\nshow"));
+	}
+}
