@@ -1,6 +1,6 @@
 // Stand-in for Unity's scene files: reads the plain list Scenes/NAME.txt.
 // One object a line, children indented by two spaces: `name [object settings] [Script [its settings]]...`
-// (a name with spaces in quotes).
+// (a name with spaces is quoted).
 // Object settings: tag=T, pos=x,y,z, rot=x,y,z (euler), active=false. A script's settings set its fields
 // or properties: numbers, true/false, enum names, x,y,z vectors, "quoted text", and other objects by name
 // or path. `include PART` inserts Scenes/PART.txt at that depth. A script's public object fields that are
