@@ -44,9 +44,9 @@ public class Rampstart : MonoBehaviour{
 		if(!wheelFR)
 			wheelFR = playerCar.Find("Cardisplay/car_out/wheelFR").GetComponent<Wheel>();
 		if(!wheelRL)
-			wheelRL = playerCar.Find("Cardisplay/car_out/wheelFL").GetComponent<Wheel>();
+			wheelRL = playerCar.Find("Cardisplay/car_out/wheelRL").GetComponent<Wheel>();
 		if(!wheelRR)
-			wheelRR = playerCar.Find("Cardisplay/car_out/wheelFR").GetComponent<Wheel>();
+			wheelRR = playerCar.Find("Cardisplay/car_out/wheelRR").GetComponent<Wheel>();
 		//计时开始
 		CarTime = 0;
 	}
