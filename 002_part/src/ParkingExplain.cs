@@ -3,6 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The explanation window of a level or demo (iGUICode_ReverseParkingDemo's container_explain):
 /// shown when the scene starts unless the user chose not to see it again; Continue starts the run.
+/// In a demo it shows the demo's tips (ParkingDemoObject).
 /// </summary>
 public class ParkingExplain : MonoBehaviour
 {
@@ -23,13 +24,28 @@ public class ParkingExplain : MonoBehaviour
 
 	void Start()
 	{
+		if(ParkingDemoObject.getInstance())
+			ParkingDemoObject.getInstance().showTip(0);
+		else
+			Show();
+	}
+
+	/// <summary>
+	/// The window, or straight on when the user chose not to see it again.
+	/// </summary>
+	public void Show()
+	{
 		if(!m_bNotShow)
 			iGUICode_ReverseParkingDemo.getInstance().container_explain.setEnabled(true);
+		else
+			OnContinue();
 	}
 
 	public void OnContinue()
 	{
 		iGUICode_ReverseParkingDemo.getInstance().container_explain.setEnabled(false);
+		if(ParkingDemoObject.getInstance())
+			ParkingDemoObject.getInstance().startRun();
 	}
 
 	public void OnNotShow()
@@ -48,5 +64,7 @@ public class ParkingExplain : MonoBehaviour
 		iGUICode_ReverseParkingDemo.getInstance().button_menu.passive = false;
 		((MainControl)GameObject.Find("GUI_Game").GetComponent(typeof(MainControl))).GameReStart();
 		((c)GameObject.Find("c").GetComponent(typeof(c))).RestartGame();
+		if(ParkingDemoObject.getInstance())
+			ParkingDemoObject.getInstance().Restart();
 	}
 }

@@ -116,13 +116,13 @@ public class MenuTests
 		string output = new HostRun("zh_CN.UTF-8").Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Written\nclick _Button_Chapter\nshow\n"
 			+ "click _Button_Return\nshow\nclick _Button_Return\nclick _Button_Site\nclick _Button_Site3\nshow\nclick _Button_Return\nshow\n"
 			+ "click _Button_Site3\nclick _Button_Continue\nshow\nload MainScene\nclick _Button_Start\nclick m_Button_Pratice\nclick _Button_Road\nclick _Button_Road9\nshow\n"
-			+ "click _Button_Return\nshow\nclick _Button_Return\nshow\nclick _Button_Return\nshow\nclick m_Button_Pratice\nclick _Button_Road\nclick _Button_Road9\nclick _Button_Lession");
+			+ "click _Button_Return\nshow\nclick _Button_Return\nshow\nclick _Button_Return\nshow\nclick m_Button_Pratice\nclick _Button_Road\nclick _Button_Road9\nclick _Button_Lession\nshow");
 		Assert.Equal(new[] { "chapter_container", "written_container", "explain_container", "sites_container", "explain_container", "road_container", "subject_container", "mode_container" },
 			Screens(output).Where(s => s != "").ToArray());
 		Assert.Contains("_Label_Text0 \"Slope way starting & parking\"", output);
 		Assert.Contains("_Label_Text0 \"Overtaking\"", output);
 		Assert.Contains("scene Site_RampStart", output);
-		Assert.Matches("no scene list .*RoadDemo_Overtake.txt", output);
+		Assert.Contains("scene RoadDemo_Overtake", output);
 		Assert.DoesNotContain("takes no click", output);
 	}
 
