@@ -24,13 +24,6 @@ public class MetersLimitWideCakeTests
 	const string Discs = "speed 2\nenter Cake01/Pass\nenter Cake02/Pass\nenter Cake03/Pass\nenter Cake04/Pass\nenter Cake05/Pass\n";
 	const string Restart = "click button_menu\nclick button_pause_restart\nspeed 0\n";
 
-	/// <summary>Mode > Practice > Site > the exercise > Continue, the explanation closed, then the commands.</summary>
-	static string Level(int parkingType, string commands)
-	{
-		return new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Site\nclick _Button_Site" + parkingType +
-			"\nclick _Button_Continue\nframes 1\nclick button_explain_continue\n" + commands + "frames 2");
-	}
-
 	static void Passes(string output, string lastCommand)
 	{
 		Assert.Contains("> " + lastCommand + "\nPass", output);
@@ -41,7 +34,7 @@ public class MetersLimitWideCakeTests
 	[Fact]
 	public void HundredMetresGearedUpStepByStepTo5thThroughTheCockpitAndDownTo2ndPasses()
 	{
-		string output = Level(5, MetersStart + UpToFifth + DownToThird + D + L + D + MetersEnd);
+		string output = SiteTests.Site(5, MetersStart + UpToFifth + DownToThird + D + L + D + MetersEnd);
 		Assert.Contains("> drag Gears 0 30\nInput gear 6\nPlayerCar gear 6", output);
 		Passes(output, "enter Rold/EndPosition\nLevel Up!");
 	}
@@ -49,13 +42,13 @@ public class MetersLimitWideCakeTests
 	[Fact]
 	public void LimitedWidthGatesPassedInTheOrder321Passes()
 	{
-		Passes(Level(6, Gates + "enter LimitWideDoor/DoorCenter1\nexit LimitWideDoor/DoorCenter1\nenter LimitWideDoor/EndArea\n"), "enter LimitWideDoor/EndArea");
+		Passes(SiteTests.Site(6, Gates + "enter LimitWideDoor/DoorCenter1\nexit LimitWideDoor/DoorCenter1\nenter LimitWideDoor/EndArea\n"), "enter LimitWideDoor/EndArea");
 	}
 
 	[Fact]
 	public void ContinuousDiscsPassedInOrderWithoutTouchingOnePasses()
 	{
-		Passes(Level(9, Discs + "enter Cake06/Pass\nenter EndArea\n"), "enter EndArea");
+		Passes(SiteTests.Site(9, Discs + "enter Cake06/Pass\nenter EndArea\n"), "enter EndArea");
 	}
 
 	/// <summary>
@@ -86,7 +79,7 @@ public class MetersLimitWideCakeTests
 	[InlineData(9, "speed 2\nenter Cake01/Pass\nspeed 0.3\n", "Fail 101: Do not stop the car as it is moving.")]
 	public void ABadRunFailsWithTheExercisesCode(int parkingType, string drive, string result)
 	{
-		string output = Level(parkingType, drive);
+		string output = SiteTests.Site(parkingType, drive);
 		Assert.Contains(result, output);
 		Assert.DoesNotContain("\nPass\n", output);
 	}
@@ -98,7 +91,7 @@ public class MetersLimitWideCakeTests
 	[InlineData(9, Discs + "enter EndArea\nexit EndArea\n" + Restart + Discs + "enter Cake06/Pass\nenter EndArea\n", "Fail 1")]
 	public void ARestartAfterAFoulAtTheEndJudgesTheNextRun(int parkingType, string drive, string foul)
 	{
-		string output = Level(parkingType, drive);
+		string output = SiteTests.Site(parkingType, drive);
 		int restart = output.IndexOf("> click button_pause_restart", StringComparison.Ordinal);
 		Assert.Contains(foul, output.Substring(0, restart));
 		Assert.DoesNotContain("Fail", output.Substring(restart));

@@ -12,7 +12,8 @@ public class SiteTests
 	const string RampStop = "on poqi\nspeed 2\non poqi_target1\nspeed 0\n";
 	const string SideIn = "speed 2\nenter Parking/OutPosition\nspeed 0\nspeed -2\nexit Parking/OutPosition\n";
 
-	static string Site(int index, string drive)
+	/// <summary>Mode > Practice > Site > the exercise (ParkingType) > Continue, the explanation closed, then the commands.</summary>
+	internal static string Site(int index, string drive)
 	{
 		return new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Site\nclick _Button_Site" + index + "\nclick _Button_Continue\nframes 1\n" +
 			"click button_explain_continue\n" + drive + "frames 2");
