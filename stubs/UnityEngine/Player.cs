@@ -74,7 +74,7 @@ namespace UnityEngine
 			foreach (Transform c in g.transform.children.ToArray()) Walk(c.gameObject, all);
 		}
 
-		/// <summary>An object by name, or by path ("a/b/c", or "/root/b" from a root); inactive ones too.</summary>
+		/// <summary>An object by name, or by path ("a/b/c", or "/top/b" from a root object); inactive ones too.</summary>
 		public static Transform FindPath(string path)
 		{
 			bool fromRoot = path.StartsWith("/");
