@@ -149,6 +149,27 @@ public class iGUICode_ReverseParkingDemo : MonoBehaviour
         Code_Tools.LoadLevel(SceneName.nMainScene, false);
     }
 
+    public void button_pause_music_ClickUp(iGUIButton caller)
+    {
+        Code_GameSave save = Code_GameSave.getInstance();
+        save.m_GameData.nMusic = !save.m_GameData.nMusic;
+        string image = save.m_GameData.nMusic ? "Game/game_button_music_on" : "Game/game_button_music_off";
+        Code_Tools.setImage(_Button_Music, image, image);
+        save.SaveFile();
+        _Image_Music.audio.mute = !save.m_GameData.nMusic;
+    }
+
+    public void button_pause_sound_ClickUp(iGUIButton caller)
+    {
+        Code_GameSave save = Code_GameSave.getInstance();
+        save.m_GameData.nSound = !save.m_GameData.nSound;
+        string image = save.m_GameData.nSound ? "Game/game_button_sound_on" : "Game/game_button_sound_off";
+        Code_Tools.setImage(_Button_Sound, image, image);
+        save.SaveFile();
+        // The level's own sound follows the setting again when the pause window closes.
+        save.setButtonSound(root1);
+    }
+
     public void checkboxGroup1_ValueChange(iGUICheckboxGroup caller)
     {
         int n = caller.selectedIndex;

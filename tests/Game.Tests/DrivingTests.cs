@@ -16,9 +16,9 @@ public class DrivingTests
 	const string Go = "click button_explain_continue\n";
 
 	/// <summary>Mode > Practice > Site > reverse parking > Continue, then the commands.</summary>
-	static string Level(string commands)
+	static string Level(string commands, HostRun run = null)
 	{
-		return new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Site\nclick _Button_Site8\nclick _Button_Continue\nframes 1\n" + commands);
+		return (run ?? new HostRun()).Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_Site\nclick _Button_Site8\nclick _Button_Continue\nframes 1\n" + commands);
 	}
 
 	internal static void InOrder(string output, params string[] parts)
@@ -86,13 +86,16 @@ public class DrivingTests
 	}
 
 	[Fact]
-	public void PauseContinuesRestartsACleanRunAndGoesToTheMainMenu()
+	public void PauseContinuesRestartsACleanRunSwitchesMusicAndSoundAndGoesToTheMainMenu()
 	{
+		HostRun run = new HostRun();
 		string output = Level(Go + "frames 20\nspeed -2\nexit CarParkingStart/Carin\nenter Ku/LineR\nclick button_menu\nshow\nclick button_pause_continue\nshow\n" +
 			"click button_menu\nclick button_pause_restart\nspeed 0\nexit Ku/LineR\nstay CarParkingStart/Carin\n" + ToSpaceB + ToStart +
-			"click button_menu\nclick button_pause_main\nshow");
+			"click button_menu\nclick button_pause_music\nclick button_pause_sound\nshow\nclick button_pause_main\nshow", run);
 		InOrder(output, "Fail 0", "Container container_pause", "> click button_pause_continue", "> show", "> click button_pause_restart",
-			"Input handbrake 2", "> speed 0", "Input handbrake 0", "> stay CarParkingStart/Carin\nPass", "scene MainScene");
+			"Input handbrake 2", "> speed 0", "Input handbrake 0", "> stay CarParkingStart/Carin\nPass",
+			"_Image_Music (muted)", "button_pause_music [Game/game_button_music_off]", "button_pause_sound [Game/game_button_sound_off] (muted)", "scene MainScene");
+		Assert.Equal("False\nFalse\nFalse\n\n", File.ReadAllText(Path.Combine(run.DataPath, "GameSave.txt")));
 		Assert.DoesNotContain("container_pause", output.Substring(output.IndexOf("> click button_pause_continue")).Split("> click button_menu")[0]);
 	}
 
