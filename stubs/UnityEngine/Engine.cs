@@ -226,7 +226,6 @@ namespace UnityEngine
 			}
 		}
 		public static string dataPath { get { return Player.ProjectRoot; } }
-		public static string loadedLevelName { get { return Player.SceneName; } }
 		public static void LoadLevel(string name) { Player.RequestLoad(name); }
 	}
 

@@ -130,7 +130,6 @@ namespace UnityEngine
 			if (activeInHierarchy && c is MonoBehaviour) Player.Awake((MonoBehaviour)c);
 			return c;
 		}
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component GetComponent(Type type)
 		{
