@@ -123,5 +123,9 @@ public class CarTrigger : MonoBehaviour
     public void OnLevelUp(){
         mainControl.OnLevelUP();
     }
+
+    public void GameReStart(){
+        isOver = false;
+    }
     public void Main() { }
 }

@@ -53,7 +53,7 @@ public class MainControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A restart (ParkingExplain.Restart) starts a new run.
+	/// A restart starts a new run when c puts the car back.
 	/// </summary>
 	public void GameReStart()
 	{

@@ -4,7 +4,7 @@ using UnityScript.Lang;
 
 /// <summary>
 /// Overtaking test trigger. The first hit decides the result and sets isPuse, which then freezes
-/// this script.
+/// this script until a restart (GameReStart).
 /// </summary>
 [Serializable]
 public class OverTake : MonoBehaviour
@@ -76,6 +76,7 @@ public class OverTake : MonoBehaviour
 
     public virtual void GameReStart()
     {
+        isPuse = false;
         targetCar.SendMessage("SpeedDownAndGoBack");
     }
 }

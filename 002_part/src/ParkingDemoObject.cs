@@ -99,6 +99,10 @@ public class ParkingDemoObject : MonoBehaviour
 		if(m_bRun && _RoadDemo)
 			GameObject.Find("PlayerCar").SendMessage("demoReStart");
 		m_bRun = false;
+		// The ramp demo's hold at the pole ends, and its barrier goes back down.
+		GameObject pole = GameObject.Find("RampStart/2-Cube");
+		if(pole)
+			pole.SendMessage("EndDemo");
 		if(ParkingTriggerList_New.getInstance())
 			ParkingTriggerList_New.getInstance().m_TagIndex = 0;
 		showTip(0);

@@ -55,14 +55,14 @@ public class ParkingExplain : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A new run: time goes on, the referee takes a new result and the car goes back to its start
-	/// once it stands (c).
+	/// A new run: time goes on, the referee takes nothing more of this run, and the car goes back to
+	/// its start once it stands (c), where the referee and the judge begin the new run.
 	/// </summary>
 	public void Restart()
 	{
 		Time.timeScale = 1;
 		iGUICode_ReverseParkingDemo.getInstance().button_menu.passive = false;
-		((MainControl)GameObject.Find("GUI_Game").GetComponent(typeof(MainControl))).GameReStart();
+		((MainControl)GameObject.Find("GUI_Game").GetComponent(typeof(MainControl))).isOver = true;
 		((c)GameObject.Find("c").GetComponent(typeof(c))).RestartGame();
 		if(ParkingDemoObject.getInstance())
 			ParkingDemoObject.getInstance().Restart();

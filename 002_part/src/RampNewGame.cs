@@ -25,6 +25,7 @@ public class RampNewGame : MonoBehaviour
         if (other.transform.root.name == "PlayerCar")
         {
             rampStart.CarStopNum  = 0;
+			rampStart.CarPosition = false;
 			rampStart.CarBack     = false;
             rampStart.GameStart = false;
         }

@@ -158,4 +158,11 @@ public class Rampstart : MonoBehaviour{
 			}
 		}
 	}
+	
+	public void GameReStart(){
+		CarStopNum = 0;
+		CarPosition = false;
+		CarBack = false;
+		GameStart = false;
+	}
 }

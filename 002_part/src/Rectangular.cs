@@ -54,4 +54,9 @@ public class Rectangular : MonoBehaviour {
 		
 	}
 	
+	public void  GameReStart (){
+		CarStop = false;
+		CarStart = false;
+		CarBack = false;
+	}
 }

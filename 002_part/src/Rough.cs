@@ -53,4 +53,10 @@ public class Rough : MonoBehaviour{
 							}
 						}
 	}
+	
+	public void GameReStart(){
+		CarBack = true;
+		CarStop = false;
+		CarStart = false;
+	}
 }

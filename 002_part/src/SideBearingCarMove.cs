@@ -305,11 +305,14 @@ public class SideBearingCarMove : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Only the state is reset here; changeNum and carDirection keep their values.
+	/// The state, the direction latches and the out trigger's visit start again.
 	/// </summary>
 	public virtual void GameReStart()
 	{
 		this.gameState = SIDEBEARINGSTATE.START;
+		this.changeNum = 0;
+		this.carDirection = CARDIRECTION.WAIT;
+		this.outcartrigger.isTriged = false;
 	}
 	
 	/// <summary>

@@ -48,4 +48,10 @@ public class Sroad : MonoBehaviour {
 					}
 				}
     }
+
+    public void  GameReStart (){
+		CarStop=false;
+		CarStart=false;
+		CarBack=false;
+    }
 }

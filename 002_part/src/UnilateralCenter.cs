@@ -148,4 +148,17 @@ public class UnilateralCenter : MonoBehaviour {
 						}
 				}
     }
+
+	public void  GameReStart (){
+		CarBack=false;
+		CarStart=false;
+		Ready3=false;
+		Ready4=false;
+		ReadyStart3=true;
+		ReadyStart4=true;
+		UnilateralLeft3=true;
+		UnilateralLeft4=true;
+		UnilateralRit3=true;
+		UnilateralRit4=true;
+	}
 }

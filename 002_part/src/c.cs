@@ -99,6 +99,8 @@ public class c : MonoBehaviour
 		// Only the scenes with route guidance have a CubeMark.
 		if ((bool)GameObject.Find("CubeMark"))
 			((MarkCube)GameObject.Find("CubeMark").GetComponentInChildren(typeof(MarkCube))).dataInitialization();
+		// The referee takes the new run's result from here on.
+		GameObject.Find("GUI_Game").SendMessage("GameReStart");
 		// The restart message is only sent when another object has been assigned.
 		if ((bool)otherTran)
 		{

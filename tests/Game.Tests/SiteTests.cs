@@ -45,6 +45,7 @@ public class SiteTests
 	[InlineData(3, "on poqi\nspeed 2\non poqi_target1 FL FR RL\nspeed 0\n", "Fail 1: The car is not parked as per requirements.")]
 	[InlineData(3, RampStop + "speed 2\nspeed 0\n", "Fail 1: The car is not parked as per requirements.")]
 	[InlineData(3, "on poqi\nspeed 2\nenter StopLine\n", "Fail 1: The car is not parked as per requirements.")]
+	[InlineData(3, RampStop + "speed 2\nenter RampNewGame\nenter StopLine\n", "Fail 1: The car is not parked as per requirements.")]
 	[InlineData(4, "speed 2\non UnilateralLeft03 FL\n", "Fail 103: The car fails to pass by the bridge as per requirements.")]
 	[InlineData(4, "speed 2\non UnilateralRith04 RR\n", "Fail 103: The car fails to pass by the bridge as per requirements.")]
 	[InlineData(7, "speed 2\nspeed -1\n", "Fail 108: Get to the appointed location at a time. Repeated going forward or backing up is not allowed！")]
