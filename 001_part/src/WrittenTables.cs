@@ -439,6 +439,7 @@ public class WrittenTables : MonoBehaviour
 					{
 						return;
 					}
+					player.nInfoWritten.nScore = m_Score_Target;
 					PlayerSave.getInstance().alterPlayer(player);
 				}
 				else

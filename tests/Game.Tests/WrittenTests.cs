@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>The written test scene, reached from the menu: practice, mistakes, favourites, the popup, self-test and exam.</summary>
@@ -13,10 +14,10 @@ public class WrittenTests
 		return output.Split("> show\n").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
 	}
 
-	/// <summary>Answers every question A, going on with the not-done button.</summary>
-	static string AnswerAllA()
+	/// <summary>Answers the first questions A, going on with the not-done button.</summary>
+	static string AnswerA(int questions)
 	{
-		return string.Concat(Enumerable.Repeat("click 3-Button_A\nclick _Button_NotDone\n", 100));
+		return string.Concat(Enumerable.Repeat("click 3-Button_A\nclick _Button_NotDone\n", questions));
 	}
 
 	[Fact]
@@ -113,12 +114,19 @@ public class WrittenTests
 	}
 
 	[Fact]
-	public void APassedExamIsSavedToThePlayerAndShownOnTheGridAndThePlayerScreen()
+	public void AFailedExamsScoreAndAPassAreSavedToThePlayerAndShownOnTheGridAndThePlayerScreen()
 	{
 		HostRun run = new HostRun();
 		Directory.CreateDirectory(Path.Combine(run.DataPath, "Players"));
 		File.WriteAllText(Path.Combine(run.DataPath, "Players", "111111.txt"), "file|111111.txt\nname|Ann\n");
-		string output = run.Run("click _Button_Start\nclick m_Button_Exam\nclick _Button_Level0\nframes 1\n" + AnswerAllA() + "click _Button_Menu\nclick _Button_Sumbit\nframes 200\nshow\n"
+		const string Exam = "click _Button_Start\nclick m_Button_Exam\nclick _Button_Level0\nframes 1\n";
+		string failed = run.Run(Exam + AnswerA(85) + "click _Button_Menu\nclick _Button_Sumbit\nframes 200\nclick _Button_Return\nclick _Button_Return\nframes 1\n"
+			+ "click _Button_Start\nclick m_Button_Exam\nclick m_PlayerInfo_Button_Head\nshow");
+		// 85, or 84 when the one question whose answer is not A was among them
+		string score = Regex.Match(failed, "Umeng test score (8[45])").Groups[1].Value;
+		Assert.Contains("_Image_Written0 [Number/NumberOrange/numberorange8]\n  Image _Image_Written1 [Number/NumberOrange/numberorange" + score.Substring(1) + "]", failed);
+		Assert.Contains("written_score|" + score + "\n", run.File("Players/111111.txt"));
+		string output = run.Run(Exam + AnswerA(100) + "click _Button_Menu\nclick _Button_Sumbit\nframes 200\nshow\n"
 			+ "click _Button_Return\nclick _Button_Return\nframes 1\nclick _Button_Start\nclick m_Button_Exam\nshow\nclick m_PlayerInfo_Button_Head\nshow");
 		string[] shows = Shows(output);
 		Assert.Contains("WeiBo: Umeng test score 99", output);
