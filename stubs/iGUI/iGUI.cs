@@ -169,10 +169,10 @@ namespace iGUI
 
 	public class iGUIIntHorizontalSlider : iGUIElement
 	{
-		public int value, max = 100, allowedMax = 100;
+		public int value, min, max = 100, allowedMax = 100;
 		public GUIStyle sliderStyle = new GUIStyle(), thumbStyle = new GUIStyle();
 		public void refreshRect() { Layout(); }
-		public void slide(int v) { value = Math.Min(v, allowedMax); Dispatch(variableName + "_ValueChange"); }
+		public void slide(int v) { value = Math.Max(min, Math.Min(v, allowedMax)); Dispatch(variableName + "_ValueChange"); }
 	}
 
 	public class iGUICheckboxGroup : iGUIElement

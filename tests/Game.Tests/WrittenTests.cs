@@ -85,7 +85,7 @@ public class WrittenTests
 	public void ThePopupCountsRightAndWrongAndItsSliderJumpsToAQuestion()
 	{
 		string output = new HostRun().Run(Written + "click _Button_Sequence\nframes 1\nclick 3-Button_B\nclick _Button_Menu\nslide _HorizontalSlider 5\nclick _Button_Sure\n"
-			+ "click 3-Button_A\nclick _Button_Menu\nshow\nslide _HorizontalSlider 50\nclick _Button_Sure\nshow");
+			+ "click 3-Button_A\nclick _Button_Menu\nshow\nslide _HorizontalSlider 50\nclick _Button_Sure\nshow\nclick _Button_Menu\nslide _HorizontalSlider 0\nclick _Button_Sure\nshow");
 		string[] shows = Shows(output);
 		Assert.Contains("_Lable_Right \"1\"", shows[0]);
 		Assert.Contains("_Lable_Error \"1\"", shows[0]);
@@ -93,6 +93,7 @@ public class WrittenTests
 		Assert.Contains("intHorizontalSlider1 \"5/100\"", shows[0]);
 		Assert.Contains("1-Label - No. \"50.\"", shows[1]);
 		Assert.DoesNotContain("container_popup", shows[1]);
+		Assert.Contains("1-Label - No. \"1.\"", shows[2]);
 	}
 
 	[Fact]
