@@ -24,10 +24,11 @@ public class FreeDrivingTests
 	}
 
 	[Fact]
-	public void TheCarSelectionButtonsStepBackAndOnThroughTheCars()
+	public void TheCarSelectionButtonsStepBackAndOnThroughTheCarsOfThePlayerCar()
 	{
-		string output = new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_FreePractice\nframes 1\ntouch nextCar up\ntouch lostCar up\ntouch lostCar up");
+		string output = new HostRun().Run("click _Button_Start\nclick m_Button_Pratice\nclick _Button_FreePractice\nframes 1\ntouch nextCar up\ntouch lostCar up\ntouch lostCar up\ntouch PlayerCar/choiseCar/car2 up");
 		DrivingTests.InOrder(output, "Car car0", "> touch nextCar up", "Car car1", "> touch lostCar up", "Car car0", "> touch lostCar up", "Car car2");
+		Assert.DoesNotContain("? ", output);
 	}
 
 	[Fact]
