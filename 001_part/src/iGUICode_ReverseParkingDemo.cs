@@ -86,6 +86,7 @@ public class iGUICode_ReverseParkingDemo : MonoBehaviour
 	void Start () 
 	{
         Code_GameSave.getInstance().setButtonSound(root1);
+        drawSettings();
         _Image_Music.audio.mute = !Code_GameSave.getInstance().m_GameData.nMusic;
         // SendMessage reaches every component on this object, so the receiver of setCanPlay must
         // sit on the same GameObject.
@@ -153,8 +154,7 @@ public class iGUICode_ReverseParkingDemo : MonoBehaviour
     {
         Code_GameSave save = Code_GameSave.getInstance();
         save.m_GameData.nMusic = !save.m_GameData.nMusic;
-        string image = save.m_GameData.nMusic ? "Game/game_button_music_on" : "Game/game_button_music_off";
-        Code_Tools.setImage(_Button_Music, image, image);
+        drawSettings();
         save.SaveFile();
         _Image_Music.audio.mute = !save.m_GameData.nMusic;
     }
@@ -163,11 +163,20 @@ public class iGUICode_ReverseParkingDemo : MonoBehaviour
     {
         Code_GameSave save = Code_GameSave.getInstance();
         save.m_GameData.nSound = !save.m_GameData.nSound;
-        string image = save.m_GameData.nSound ? "Game/game_button_sound_on" : "Game/game_button_sound_off";
-        Code_Tools.setImage(_Button_Sound, image, image);
+        drawSettings();
         save.SaveFile();
         // The level's own sound follows the setting again when the pause window closes.
         save.setButtonSound(root1);
+    }
+
+    /// <summary>The music and sound buttons drawn on or off as the saved settings are.</summary>
+    void drawSettings()
+    {
+        GameData data = Code_GameSave.getInstance().m_GameData;
+        string music = data.nMusic ? "Game/game_button_music_on" : "Game/game_button_music_off";
+        string sound = data.nSound ? "Game/game_button_sound_on" : "Game/game_button_sound_off";
+        Code_Tools.setImage(_Button_Music, music, music);
+        Code_Tools.setImage(_Button_Sound, sound, sound);
     }
 
     public void checkboxGroup1_ValueChange(iGUICheckboxGroup caller)

@@ -96,6 +96,7 @@ public class DrivingTests
 			"Input handbrake 2", "> speed 0", "Input handbrake 0", "> stay CarParkingStart/Carin\nPass",
 			"_Image_Music (muted)", "button_pause_music [Game/game_button_music_off]", "button_pause_sound [Game/game_button_sound_off] (muted)", "scene MainScene");
 		Assert.Equal("False\nFalse\nFalse\n\n", File.ReadAllText(Path.Combine(run.DataPath, "GameSave.txt")));
+		InOrder(Level(Go + "click button_menu\nshow", run), "button_pause_music [Game/game_button_music_off]", "button_pause_sound [Game/game_button_sound_off]");
 		Assert.DoesNotContain("container_pause", output.Substring(output.IndexOf("> click button_pause_continue")).Split("> click button_menu")[0]);
 	}
 
