@@ -25,6 +25,7 @@ public class SiteTests
 	[InlineData(2, Through)]
 	[InlineData(3, RampStop + "speed 2\nenter StopLine\nenter RampEnd\n")]
 	[InlineData(4, Through)]
+	[InlineData(4, "speed 2\non Ende3 RL\non UnilateralLeft03 FL\non Ende4 RR\non UnilateralRith04 RR\nenter PassPoint1\nenter PassPoint2\n")]
 	[InlineData(7, SideIn + "on Parking/carin\nspeed 0\nspeed 2\nenter Parking/OutPosition\n")]
 	public void AnExerciseDrivenByItsRulesPasses(int site, string drive)
 	{
