@@ -113,9 +113,11 @@ public static class Host
 		return e;
 	}
 
-	/// <summary>Within the screen: an element moved off it (the question slots either side of a swipe) is not shown.</summary>
+	/// <summary>Within the screen: an element moved off it (the question slots either side of a swipe) is not shown; what a scroll view holds is shown with it.</summary>
 	static bool OnScreen(iGUIElement e)
 	{
+		for (Transform t = e.transform.parent; t != null; t = t.parent)
+			if (t.GetComponent<iGUIScrollView>() != null) e = t.GetComponent<iGUIScrollView>();
 		return e.rect.xMax >= 0 && e.rect.x <= Screen.width && e.rect.yMax >= 0 && e.rect.y <= Screen.height;
 	}
 
@@ -155,10 +157,11 @@ public static class Host
 		return car.transform;
 	}
 
-	static GameObject Object(string name)
+	/// <summary>The object of that name or path; for touch (picked), only an active one, as EasyTouch picks.</summary>
+	static GameObject Object(string name, bool picked = false)
 	{
 		Transform t = Player.FindPath(name);
-		if (t == null) throw new ArgumentException("no object " + name);
+		if (t == null || picked && !t.gameObject.activeInHierarchy) throw new ArgumentException("no object " + name);
 		return t.gameObject;
 	}
 
@@ -206,7 +209,7 @@ public static class Host
 
 	static void Touch(string name, string what)
 	{
-		GameObject g = Object(name);
+		GameObject g = Object(name, true);
 		Vector2 p = ScreenPoint(g);
 		string message = what == "down" ? "On_TouchDown" : what == "up" ? "On_TouchUp" : what == "doubletap" ? "On_DoubleTap" : null;
 		if (message == null) throw new ArgumentException("touch takes down, up or doubletap");
@@ -217,7 +220,7 @@ public static class Host
 
 	static void Drag(string name, float dx, float dy)
 	{
-		GameObject g = Object(name);
+		GameObject g = Object(name, true);
 		Vector2 start = ScreenPoint(g), end = start + new Vector2(dx, dy);
 		Send(g, "On_TouchDown", At(g, start, start));
 		Send(g, "On_DragStart", At(g, start, start));

@@ -56,9 +56,9 @@ public class DrivingTests
 	[Fact]
 	public void TheViewButtonTheMirrorsAndThePauseMenuSwitchViews()
 	{
-		string output = Level(Go + "touch changeView up\ntouch leftface doubletap\nclick button_menu\nshow\ncheck checkboxGroup1 3\n" +
+		string output = Level(Go + "touch changeView up\ntouch leftface doubletap\ntouch rightface doubletap\nclick button_menu\nshow\ncheck checkboxGroup1 3\n" +
 			"click button_pause_continue\ntouch rightface doubletap\nclick button_menu\nshow");
-		InOrder(output, "View 1", "checked=0,0,1,0", "View 3", "checked=0,1,0,0");
+		InOrder(output, "View 1", "> touch rightface doubletap\n? no object rightface", "checked=0,0,1,0", "View 3", "checked=0,1,0,0");
 	}
 
 	[Fact]

@@ -120,6 +120,7 @@ public class MenuTests
 		Assert.Equal(new[] { "chapter_container", "written_container", "explain_container", "sites_container", "explain_container", "road_container", "subject_container", "mode_container" },
 			Screens(output).Where(s => s != "").ToArray());
 		Assert.Contains("_Label_Text0 \"Slope way starting & parking\"", output);
+		Assert.Contains("_Label_Text6 \"1.\tDrive the car in the first gear.", output);
 		Assert.Contains("_Label_Text0 \"Overtaking\"", output);
 		Assert.Contains("scene Site_RampStart", output);
 		Assert.Contains("scene RoadDemo_Overtake", output);
