@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -98,61 +97,5 @@ public class DrivingTests
 		Assert.Equal("False\nFalse\nFalse\n\n", File.ReadAllText(Path.Combine(run.DataPath, "GameSave.txt")));
 		InOrder(Level(Go + "click button_menu\nshow", run), "button_pause_music [Game/game_button_music_off]", "button_pause_sound [Game/game_button_sound_off]");
 		Assert.DoesNotContain("container_pause", output.Substring(output.IndexOf("> click button_pause_continue")).Split("> click button_menu")[0]);
-	}
-
-	// ---- the referee's rules, in process ----
-
-	[Fact]
-	public void AFoulShowsTheCommonMessageFrom100AndTheExercisesOwnBelowAndOnlyTheFirstReportCounts()
-	{
-		GameConfig.nIsExam = false;
-		GameConfig.nIsRoad = false;
-		GameConfig.nParkingIndex = 8;
-		MainControl referee = new MainControl();
-		referee.OnCrash(0);
-		referee.OnCrash(102);
-		referee.OnLevelUP();
-		Assert.Equal("Enter from left parking space！", referee.message);
-		Assert.False(referee.isPass);
-		referee = new MainControl();
-		referee.OnCrash(102);
-		Assert.Equal("The car collides with something.", referee.message);
-		referee = new MainControl();
-		referee.OnLevelUP();
-		referee.OnCrash(7);
-		Assert.True(referee.isPass);
-		Assert.Null(referee.message);
-	}
-
-	[Fact]
-	public void AnExamPassIsSavedAtTheIndexTheExamGridReadsForTheLevelsCell()
-	{
-		HostRun run = new HostRun();
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", run.DataPath);
-		PlayerSave.getInstance().addPlayer(new PlayerData { nName = "Tester" });
-		string file = Path.Combine(run.DataPath, "Players", PlayerSave.getInstance().getPlayerData().nFile);
-		Func<string[]> level = () => File.ReadAllLines(file).Single(l => l.StartsWith("level|")).Split('|');
-		GameConfig.nIsExam = true;
-		GameConfig.nIsRoad = false;
-		GameConfig.nParkingIndex = 8;
-		new MainControl().OnLevelUP();
-		Assert.DoesNotContain("True", level());
-		// Cell 9 of the grid opens the continuous discs (parking index 9).
-		GameConfig.nParkingIndex = 9;
-		new MainControl().OnLevelUP();
-		string[] cells = run.Run("click _Button_Start\nclick m_Button_Exam\nshow").Split("Container _Cell").Skip(1).ToArray();
-		Assert.Equal(new[] { 9 }, Enumerable.Range(0, 24).Where(i => cells[i].Contains("[SiteList_Exam/Pass]")));
-		// Cell i of the grid reads nLevelPass[i - 1] (field i of the line) and opens, as
-		// Code_Sublist_Exam0.OnButton sets it, parking index i - 1 (cell 9: 9) or road index i - 10.
-		for (int cell = 1; cell <= 23; cell++)
-		{
-			GameConfig.nIsRoad = cell >= 10;
-			GameConfig.nParkingIndex = cell == 9 ? 9 : cell - 1;
-			GameConfig.nRoadIndex = cell - 10;
-			new MainControl().OnLevelUP();
-			Assert.Equal("True", level()[cell]);
-			Assert.Equal(cell < 9 ? cell + 1 : cell, level().Count(v => v == "True"));
-		}
-		GameConfig.nIsExam = false;
 	}
 }

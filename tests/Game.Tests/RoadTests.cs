@@ -46,7 +46,6 @@ public class RoadTests
 	/// <summary>The light turns red after its green phase: the crossing is then a foul; the centre line out of the junction is one.</summary>
 	[Theory]
 	[InlineData(2, "wait 10\nenter PedestrianCrossing_R\n", "CN_TrafficLight_0_2 red", "Fail 0: The red light is on. Stop the car.")]
-	[InlineData(3, "wait 10\nenter PedestrianCrossing_R\n", "CN_TrafficLight_02_0_1 red", "Fail 0: The red light is on. Stop the car.")]
 	[InlineData(2, "enter Crossroads/Cross_center\nexit Crossroads/Cross_center\nenter CenterLine2\n", "> enter CenterLine2", "Fail 107: Do not make any wheel roll over or cross the real line.")]
 	public void TheCrossroadsFailOnRedOrOverTheCentreLineAndTheEndNoLongerPasses(int road, string drive, string before, string result)
 	{

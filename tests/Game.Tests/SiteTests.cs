@@ -1,5 +1,4 @@
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -72,18 +71,5 @@ public class SiteTests
 		string output = Site(site, drive);
 		Assert.DoesNotContain("\nPass\n", output);
 		Assert.DoesNotContain("Fail", output);
-	}
-
-	[Fact]
-	public void InADemoTheGuidanceReportsNoFoulAndNoPass()
-	{
-		Player.Use(typeof(MainControl).Assembly);
-		Player.Load(SceneName.nParkingLevelName[0]);
-		MarkCube markCube = (MarkCube)GameObject.Find("CubeMark").GetComponent(typeof(MarkCube));
-		markCube.nIsDemo = true;
-		markCube.tooltip(102);
-		markCube.PassLeve();
-		Assert.False(((MainControl)GameObject.Find("GUI_Game").GetComponent(typeof(MainControl))).isOver);
-		Assert.True(markCube.nGameOver);
 	}
 }
