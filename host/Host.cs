@@ -12,10 +12,10 @@ public static class Host
 {
 	static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
-	public static int Main(string[] args)
+	public static int Main()
 	{
 		Player.Use(typeof(MainControl).Assembly);
-		Start(args.Length > 0 ? args[0] : SceneName.nMainScene);
+		Start(SceneName.nMainScene);
 		string line;
 		while ((line = Console.In.ReadLine()) != null)
 			if (!Execute(line)) break;

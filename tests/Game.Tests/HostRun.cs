@@ -32,10 +32,10 @@ public class HostRun
 		}
 	}
 
-	/// <summary>The commands, one a line, then quit; the scene to start in is the menu unless given.</summary>
-	public string Run(string commands, string scene = null)
+	/// <summary>The commands, one a line, then quit, from the menu.</summary>
+	public string Run(string commands)
 	{
-		ProcessStartInfo info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "host.dll") + (scene == null ? "" : " " + scene))
+		ProcessStartInfo info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "host.dll"))
 		{
 			RedirectStandardInput = true,
 			RedirectStandardOutput = true,
