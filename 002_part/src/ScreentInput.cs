@@ -46,7 +46,6 @@ public class ScreentInput : MonoBehaviour
 	}
 
 	public float getThrottleInput()		{ return throttleInput; }
-	public float getBrakeInput()		{ return brakeInput; }
 	public float getSteerInput()		{ return steerInput; }
 	public float getClutchInput()		{ return clutchInput; }
 	public float getHandbrakeInput()	{ return handbrakeInput; }

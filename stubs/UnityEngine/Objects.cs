@@ -161,15 +161,15 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
 			List<T> found = new List<T>();
-			Collect(found, false);
+			Collect(found);
 			return found.ToArray();
 		}
 
-		internal void Collect<T>(List<T> found, bool includeInactive) where T : Component
+		internal void Collect<T>(List<T> found) where T : Component
 		{
-			if (!includeInactive && !activeInHierarchy) return;
+			if (!activeInHierarchy) return;
 			foreach (Component c in components) if (c is T && !c.destroyed) found.Add((T)c);
-			for (int i = 0; i < transform.childCount; i++) transform.GetChild(i).gameObject.Collect(found, includeInactive);
+			for (int i = 0; i < transform.childCount; i++) transform.GetChild(i).gameObject.Collect(found);
 		}
 
 		public void SendMessage(string method) { Player.Send(this, method, null, false); }

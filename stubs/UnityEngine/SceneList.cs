@@ -1,10 +1,11 @@
 // Stand-in for Unity's scene files: reads the plain list Scenes/NAME.txt.
 // One object a line, children indented by two spaces: `name [object settings] [Script [its settings]]...`
 // (a name with spaces is quoted).
-// Object settings: tag=T, pos=x,y,z, rot=x,y,z (euler), active=false. A script's settings set its fields
-// or properties: numbers, true/false, enum names, x,y,z vectors, "quoted text", and other objects by name
-// or path. `include PART` inserts Scenes/PART.txt at that depth. A script's public object fields that are
-// left empty take the nearest object of the same name, as the inspector would have linked them.
+// Object settings: tag=T, pos=x,y,z, scale=x,y,z, active=false. A script's settings set its fields or
+// properties: whole numbers, true/false, enum names, x,y,z vectors, x,y,width,height rectangles,
+// "quoted text", and other objects by name or path. `include PART` inserts Scenes/PART.txt at that
+// depth; a line starting with # is a comment. A script's public object fields that are left empty take
+// the nearest object of the same name, as the inspector would have linked them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -102,23 +103,10 @@ namespace UnityEngine
 			if (type == typeof(string)) return v;
 			if (type == typeof(bool)) return bool.Parse(v);
 			if (type == typeof(int)) return int.Parse(v, inv);
-			if (type == typeof(float)) return float.Parse(v, inv);
-			if (type == typeof(double)) return double.Parse(v, inv);
 			if (type.IsEnum) return Enum.Parse(type, v);
-			if (type == typeof(GUIContent)) return new GUIContent { text = v };
-			float[] n = type == typeof(Vector3) || type == typeof(Vector2) || type == typeof(Rect) || type == typeof(Color)
-				? v.Split(',').Select(x => float.Parse(x, inv)).ToArray() : null;
+			float[] n = type == typeof(Vector3) || type == typeof(Rect) ? v.Split(',').Select(x => float.Parse(x, inv)).ToArray() : null;
 			if (type == typeof(Vector3)) return new Vector3(n[0], n[1], n[2]);
-			if (type == typeof(Vector2)) return new Vector2(n[0], n[1]);
 			if (type == typeof(Rect)) return new Rect(n[0], n[1], n[2], n[3]);
-			if (type == typeof(Color)) return new Color(n[0], n[1], n[2]);
-			if (type.IsArray)
-			{
-				string[] parts = v.Length == 0 ? new string[0] : v.Split(',');
-				Array a = Array.CreateInstance(type.GetElementType(), parts.Length);
-				for (int i = 0; i < parts.Length; i++) a.SetValue(Parse(type.GetElementType(), parts[i], near), i);
-				return a;
-			}
 			if (typeof(Object).IsAssignableFrom(type))
 			{
 				Transform t = v.Contains("/") ? Player.FindPath(v) : Nearest(near.transform, v);
