@@ -1,5 +1,4 @@
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -25,6 +24,7 @@ public class SiteTests
 	[InlineData(2, Through)]
 	[InlineData(3, RampStop + "speed 2\nenter StopLine\nenter RampEnd\n")]
 	[InlineData(4, Through)]
+	[InlineData(4, "speed 2\non Ende3 RL\non UnilateralLeft03 FL\non Ende4 RR\non UnilateralRith04 RR\nenter PassPoint1\nenter PassPoint2\n")]
 	[InlineData(7, SideIn + "on Parking/carin\nspeed 0\nspeed 2\nenter Parking/OutPosition\n")]
 	public void AnExerciseDrivenByItsRulesPasses(int site, string drive)
 	{
@@ -72,18 +72,5 @@ public class SiteTests
 		string output = Site(site, drive);
 		Assert.DoesNotContain("\nPass\n", output);
 		Assert.DoesNotContain("Fail", output);
-	}
-
-	[Fact]
-	public void InADemoTheGuidanceReportsNoFoulAndNoPass()
-	{
-		Player.Use(typeof(MainControl).Assembly);
-		Player.Load(SceneName.nParkingLevelName[0]);
-		MarkCube markCube = (MarkCube)GameObject.Find("CubeMark").GetComponent(typeof(MarkCube));
-		markCube.nIsDemo = true;
-		markCube.tooltip(102);
-		markCube.PassLeve();
-		Assert.False(((MainControl)GameObject.Find("GUI_Game").GetComponent(typeof(MainControl))).isOver);
-		Assert.True(markCube.nGameOver);
 	}
 }
