@@ -7,9 +7,6 @@ using Xunit;
 public class RestartTests
 {
 	const string Restart = "click button_menu\nclick button_pause_restart\nspeed 0\nframes 2\n";
-	const string Through = "speed 2\nenter PassPoint1\nenter PassPoint2\n";
-	const string RampStop = "on poqi\nspeed 2\non poqi_target1\nspeed 0\n";
-	const string SideIn = "speed 2\nenter Parking/OutPosition\nspeed 0\nspeed -2\nexit Parking/OutPosition\n";
 
 	/// <summary>Practice > Site or Road > the exercise > Continue, the explanation closed, then the commands.</summary>
 	static string Level(string list, int index, string commands)
@@ -20,12 +17,12 @@ public class RestartTests
 
 	/// <summary>Each judge: a foul, Restart, a clean drive passes, Restart, and the same foul is reported again.</summary>
 	[Theory]
-	[InlineData("Site", 0, "speed 2\nspeed 0\n", Through, "Fail 101")]
-	[InlineData("Site", 1, "speed 2\nspeed 0\n", Through, "Fail 101")]
-	[InlineData("Site", 2, "speed 2\nspeed 0\n", Through, "Fail 101")]
-	[InlineData("Site", 4, "speed 2\nspeed 0\n", Through, "Fail 101")]
-	[InlineData("Site", 3, "on poqi\nspeed 2\nspeed 0\n", RampStop + "speed 2\nenter StopLine\nenter RampEnd\n", "Fail 1:")]
-	[InlineData("Site", 7, SideIn + "enter Parking/LineB\nexit Parking/LineB\n", SideIn + "on Parking/carin\nspeed 0\nspeed 2\nenter Parking/OutPosition\nexit Parking/OutPosition\n", "Fail 109")]
+	[InlineData("Site", 0, "speed 2\nspeed 0\n", SiteTests.Through, "Fail 101")]
+	[InlineData("Site", 1, "speed 2\nspeed 0\n", SiteTests.Through, "Fail 101")]
+	[InlineData("Site", 2, "speed 2\nspeed 0\n", SiteTests.Through, "Fail 101")]
+	[InlineData("Site", 4, "speed 2\nspeed 0\n", SiteTests.Through, "Fail 101")]
+	[InlineData("Site", 3, "on poqi\nspeed 2\nspeed 0\n", SiteTests.RampStop + "speed 2\nenter StopLine\nenter RampEnd\n", "Fail 1:")]
+	[InlineData("Site", 7, SiteTests.SideIn + "enter Parking/LineB\nexit Parking/LineB\n", SiteTests.SideIn + "on Parking/carin\nspeed 0\nspeed 2\nenter Parking/OutPosition\nexit Parking/OutPosition\n", "Fail 109")]
 	[InlineData("Road", 5, "enter smallcity\n", "enter EndEare\n", "Fail 102")]
 	[InlineData("Road", 9, "enter OverTake TargetCar\n", "place 0 0 30 0\nenter OverTake\n", "Fail 2:")]
 	public void AfterAFoulAndARestartACleanDrivePassesAndAFoulIsReportedAgain(string list, int index, string foul, string clean, string fail)
@@ -38,7 +35,7 @@ public class RestartTests
 	[Fact]
 	public void ARestartWhileDrivingGivesTheNewRunNoFoulOfTheOld()
 	{
-		string output = Level("Site", 0, "speed 2\nframes 2\nclick button_menu\nclick button_pause_restart\nframes 2\nspeed 0\nframes 2\n" + Through);
+		string output = Level("Site", 0, "speed 2\nframes 2\nclick button_menu\nclick button_pause_restart\nframes 2\nspeed 0\nframes 2\n" + SiteTests.Through);
 		DrivingTests.InOrder(output, "> speed 0", "> enter PassPoint2", "\nPass\n");
 		Assert.DoesNotContain("Fail", output);
 	}

@@ -7,9 +7,9 @@ using Xunit;
 /// </summary>
 public class SiteTests
 {
-	const string Through = "speed 2\nenter PassPoint1\nenter PassPoint2\n";
-	const string RampStop = "on poqi\nspeed 2\non poqi_target1\nspeed 0\n";
-	const string SideIn = "speed 2\nenter Parking/OutPosition\nspeed 0\nspeed -2\nexit Parking/OutPosition\n";
+	internal const string Through = "speed 2\nenter PassPoint1\nenter PassPoint2\n";
+	internal const string RampStop = "on poqi\nspeed 2\non poqi_target1\nspeed 0\n";
+	internal const string SideIn = "speed 2\nenter Parking/OutPosition\nspeed 0\nspeed -2\nexit Parking/OutPosition\n";
 
 	/// <summary>Mode > Practice > Site > the exercise (ParkingType) > Continue, the explanation closed, then the commands.</summary>
 	internal static string Site(int index, string drive)
