@@ -144,7 +144,7 @@ public class Code_PlayerInfo : MonoBehaviour
         }
         else if (nTemp_PlayerData.nInfoWritten.nScore / 10 == 0)
         {
-            _Image_Written0.setPositionAndSize(new UnityEngine.Rect(0.0f, 0.5f, 0.5f, 1));
+            _Image_Written0.setPositionAndSize(new UnityEngine.Rect(0.5f, 0.5f, 1, 1));
             _Image_Written1.setEnabled(false);
             Code_Tools.setImage(_Image_Written0, STRING_NUMBER_ORANGE + (nTemp_PlayerData.nInfoWritten.nScore % 10).ToString());
         }

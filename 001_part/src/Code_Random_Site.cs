@@ -15,7 +15,7 @@ public class Code_Random_Site : MonoBehaviour
 	int ring=0;
 	public bool goOn=true;
 	/// <summary>
-	/// Reel counters step 1 to 8 and then loop back to 0, and each value is appended to
+	/// Reel counters step 1 to 9 and then loop back to 0, and each value is appended to
 	/// "Sites/site0" to name the texture loaded.
 	/// </summary>
 	int url1=1;
@@ -49,17 +49,16 @@ public class Code_Random_Site : MonoBehaviour
 	
 	public void StartAction()
 	{
-		// Resetting at 9 means a counter never reaches 9, so a target of 9 from Random.Range(0,10)
-		// is never met.
-		if(url1==9)
+		// A running reel's counter goes back to 0 after 9; a stopped reel keeps the value it shows.
+		if(begin1&&url1==9)
 		{
 			url1=0;
 		}
-		if(url2==9)
+		if(begin2&&url2==9)
 		{
 			url2=0;
 		}
-		if(url3==9)
+		if(begin3&&url3==9)
 		{
 			url3=0;
 		}
@@ -220,7 +219,7 @@ public class Code_Random_Site : MonoBehaviour
 		button_sure.style.hover.background=t;
 		button_sure.style.active.background=t;
 		
-		// The three reel values are saved to the current profile, each in the range 0 to 8.
+		// The three reel values are saved to the current profile, each in the range 0 to 9.
 		PlayerData playerData = PlayerSave.getInstance().getPlayerData ();
 		
 		playerData.nRandomSite.nValue0 = this.url1;

@@ -28,8 +28,7 @@ public class Code_Sublist_Pratice : MonoBehaviour {
 		Code_Tools.setImage(_Button_Site,"SubjectList/subject_1_orange","SubjectList/subject_1_blue");
 		Code_Tools.setImage(_Button_Road,"SubjectList/subject_2_orange","SubjectList/subject_2_blue");
 		Debug.Log("_Button_FreePractice = " + _Button_FreePractice);
-		// The pushed image comes first here, which is the reverse of the other buttons.
-		Code_Tools.setImage(_Button_FreePractice,"SubjectList/free_test_pushed","SubjectList/free_test_normal");
+		Code_Tools.setImage(_Button_FreePractice,"SubjectList/free_test_normal","SubjectList/free_test_pushed");
 		Debug.Log("SubjectList = " + _Button_FreePractice);
 	}
 	void Start(){

@@ -44,7 +44,7 @@ public class DownLoadFile : MonoBehaviour {
 
 	/// <summary>
 	/// Saves the list as config.ini and reads it back. Each line is a file name, and every file is
-	/// fetched in its own coroutine.
+	/// fetched in its own coroutine. A failed request keeps the saved list and files.
 	/// </summary>
 	IEnumerator loadBundleIni()
 	{
@@ -52,6 +52,8 @@ public class DownLoadFile : MonoBehaviour {
 		Debug.Log("url = "+url);
 		WWW date = new WWW(url);
 		yield return date;
+		if(date.error != null)
+			yield break;
 		string datetxt = date.text;
 		Debug.Log(datetxt);
 		Debug.Log(iniFilepath);
@@ -75,8 +77,10 @@ public class DownLoadFile : MonoBehaviour {
 			Debug.Log("skip fileName = " + fileName);
 			yield break;
 		}
-		WWW date = new WWW(webUrl + "//" + fileName);
+		WWW date = new WWW(webUrl + "/" + fileName);
 		yield return date;
+		if(date.error != null)
+			yield break;
 		string datetxt = date.text;
 		// Saved under the same root that isInsideBase checked.
 		createFile(iniFilepath+"//"+fileName,datetxt);

@@ -225,6 +225,10 @@ public class WrittenScene : MonoBehaviour
         m_ShowContainer_Index = 1;
 
         updateContainerPos();
+        // The slots may now hold other topics, so no animation is reused.
+        m_DrawAnimation[0] = null;
+        m_DrawAnimation[1] = null;
+        m_DrawAnimation[2] = null;
         // Fills the three slots with the previous, current and next topic. addTopic hides a slot
         // that would fall before the first topic or after the last one.
         addTopic(0, WrittenTopics.getInstance.index - 1);
@@ -1301,10 +1305,11 @@ public class WrittenScene : MonoBehaviour
     // update the button 'Explain'
     private void setButtonExplainType(ExplainType type)
     {
-        // The state is stored even in exam modes, where the button stays hidden.
+        // The state is stored even in exam modes, where the button stays hidden until the set is
+        // submitted.
         m_ExplainType = type;
 
-        if (GameConfig.nWrittenType == 5 || GameConfig.nWrittenType == 6)
+        if ((GameConfig.nWrittenType == 5 || GameConfig.nWrittenType == 6) && m_ExplainType == ExplainType.TYPE_NULL)
         {
             _Button_Explain.setEnabled(false);
             return;

@@ -6,7 +6,7 @@ using Xunit;
 public class DownloadTests
 {
 	[Fact]
-	public void TheDownloadButtonSavesTheListAndItsFilesAndSkipsANameOutsideTheDataFolder()
+	public void TheDownloadButtonSavesTheListAndItsFilesSkipsANameOutsideTheDataFolderAndKeepsWhatFailsToDownload()
 	{
 		HostRun run = new HostRun();
 		string outside = Path.GetFileName(run.DataPath) + "-x";
@@ -21,6 +21,11 @@ public class DownloadTests
 			string output = run.Run("gui 下载\nwait 5");
 			Assert.Contains("skip fileName = ../" + outside, output);
 			Assert.DoesNotContain("Error", output);
+			// a file, then the list, that the server no longer has: the saved copies stay
+			File.Delete(Path.Combine(site, "FindSchool", "a.txt"));
+			run.Run("gui 下载\nwait 5");
+			File.Delete(Path.Combine(site, "FindSchool", "config.ini"));
+			run.Run("gui 下载\nwait 5");
 		}
 		Assert.StartsWith("a.txt\nb.txt\n", run.File("config.ini"));
 		Assert.Equal("first", run.File("a.txt"));

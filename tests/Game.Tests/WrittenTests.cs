@@ -85,7 +85,8 @@ public class WrittenTests
 	public void ThePopupCountsRightAndWrongAndItsSliderJumpsToAQuestion()
 	{
 		string output = new HostRun().Run(Written + "click _Button_Sequence\nframes 1\nclick 3-Button_B\nclick _Button_Menu\nslide _HorizontalSlider 5\nclick _Button_Sure\n"
-			+ "click 3-Button_A\nclick _Button_Menu\nshow\nslide _HorizontalSlider 50\nclick _Button_Sure\nshow\nclick _Button_Menu\nslide _HorizontalSlider 0\nclick _Button_Sure\nshow");
+			+ "click 3-Button_A\nclick _Button_Menu\nshow\nslide _HorizontalSlider 50\nclick _Button_Sure\nshow\nclick _Button_Menu\nslide _HorizontalSlider 0\nclick _Button_Sure\nshow\n"
+			+ "click _Button_Menu\nslide _HorizontalSlider 4\nclick _Button_Sure\nframes 1\nclick _Button_Menu\nslide _HorizontalSlider 6\nclick _Button_Sure\nframes 1\nshow");
 		string[] shows = Shows(output);
 		Assert.Contains("_Lable_Right \"1\"", shows[0]);
 		Assert.Contains("_Lable_Error \"1\"", shows[0]);
@@ -94,13 +95,16 @@ public class WrittenTests
 		Assert.Contains("1-Label - No. \"50.\"", shows[1]);
 		Assert.DoesNotContain("container_popup", shows[1]);
 		Assert.Contains("1-Label - No. \"1.\"", shows[2]);
+		// from one animated question to another: its own frames
+		Assert.Contains("11-Image - Topic [g0]", shows[3]);
 	}
 
 	[Fact]
 	public void TheSelfTestHasAnAnswerSheetAndSubmitsItselfWhenTheClockRunsOut()
 	{
 		string output = new HostRun().Run(Written + "click _Button_Self\nframes 1\nshow\nclick 3-Button_A\nclick _Button_NotDone\nclick _Button_Menu\nclick _Button_List\nshow\n"
-			+ "click _Button_Right\nclick cell0\nshow\nwait 2699\nshow\nwait 2\nclick _Button_Menu\nclick _Button_List\nframes 20\nshow");
+			+ "click _Button_Right\nclick cell0\nshow\nwait 2699\nshow\nwait 2\nclick _Button_Menu\nclick _Button_List\nframes 20\nshow\n"
+			+ "click _Button_Return\nclick _Button_Explain\nshow");
 		string[] shows = Shows(output);
 		Assert.Contains("_Image_MinuteUnit [Number/NumberBlue/numberblue5]", shows[0]);
 		Assert.DoesNotContain("_Button_Explain", shows[0]);
@@ -112,6 +116,8 @@ public class WrittenTests
 		Assert.Contains("_Image_Score_2 [Number/NumberBlue/numberblue1]", shows[4]);
 		Assert.DoesNotContain("_Image_Pass", shows[4]);
 		Assert.Contains("WeiBo: Umeng test score 1", output);
+		// after submitting, Explain shows the explanation
+		Assert.Contains("2-Label - Topic \"Explanation", shows[5]);
 	}
 
 	[Fact]
