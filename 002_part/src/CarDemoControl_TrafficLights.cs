@@ -228,7 +228,7 @@ public class CarDemoControl_TrafficLights : MonoBehaviour
     public virtual void speedDownAndRestart()
     {
         isStart = false;
-        transform.position = startPosition;
+        transform.localPosition = startPosition;
         transform.localEulerAngles = startRotation;
         currentWpNum = 0;
         screenInput.setSteerInput(0);

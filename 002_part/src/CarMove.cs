@@ -69,10 +69,9 @@ public class CarMove : MonoBehaviour
         if (!playerCar)
             playerCar = GameObject.Find("PlayerCar").transform;
         if (!startPlane)
-        {
             startPlane = GameObject.Find("CarParkingStart").transform;
+        if (!startPlaneComponent)
             startPlaneComponent = (StartPlane)startPlane.GetComponent("StartPlane");
-        }
         if (!garage)
             garage = GameObject.Find("Ku").transform;
         if (!parkingEnd)
@@ -373,15 +372,14 @@ public class CarMove : MonoBehaviour
     public virtual void levelStageOutGarageTwoUpdate()
     {
         // Getting back to the start area completes the level. Camera control returns to AUTO and
-        // the stage becomes BACKSTART.
+        // the stage becomes BACKSTART; the line checks are then skipped.
         if (startPlaneComponent.isCarin())
         {
             levelUp();
             mainCamera.cameraMode = CAMERAMODE.AUTO;
             levelStage            = LevelStage.BACKSTART;
         }
-
-        if (LineLTrigger.isTrigging)
+        else if (LineLTrigger.isTrigging)
             playerFoul(3);
         else if (turnLeftCubeTrigger.isTrigging)
             playerFoul(5);

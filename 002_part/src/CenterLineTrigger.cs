@@ -39,8 +39,8 @@ public class CenterLineTrigger : MonoBehaviour
         // Only the player car counts; the front wheels both resting on Crossway_01 is a foul only
         // while the light is red, anywhere else it always is.
         if (other.transform.root.name == "PlayerCar")
-            if (wheelFR.hitDown.collider.transform.parent.name == "Crossway_01" &&
-                wheelFL.hitDown.collider.transform.parent.name == "Crossway_01")
+            if (wheelFR.hitDown.collider && wheelFR.hitDown.collider.transform.parent.name == "Crossway_01" &&
+                wheelFL.hitDown.collider && wheelFL.hitDown.collider.transform.parent.name == "Crossway_01")
             {
                 if (trafficlight.isRed) isFoul = true;
             }

@@ -17,6 +17,8 @@ public class Demo : MonoBehaviour
     
     public float Angle1;
     public float Angle2;
+    Quaternion nLanganRotation1;
+    Quaternion nLanganRotation2;
     
     public ScreentInput nCar;
     
@@ -24,10 +26,12 @@ public class Demo : MonoBehaviour
         nCar = GameObject.Find("Main").GetComponent(typeof(ScreentInput)) as ScreentInput;        
         nLangan1 = GameObject.Find("trafficlight_pole01").transform;
         nLangan2 = GameObject.Find("trafficlight_pole02").transform;        
-        // Stores the quaternion z component, not a degree angle; EndDemo writes it back into that
-        // component.
+        // Stores the quaternion z component, not a degree angle, and the whole rotations that
+        // EndDemo puts back.
         Angle1 = nLangan1.rotation.z;
         Angle2 = nLangan2.rotation.z;
+        nLanganRotation1 = nLangan1.rotation;
+        nLanganRotation2 = nLangan2.rotation;
     }
     
     public virtual void Update() {
@@ -77,12 +81,8 @@ public class Demo : MonoBehaviour
         // The reset runs only if the first pole has moved; otherwise flags and timers stay as they
         // are.
         if (nLangan1.rotation.z != Angle1) {
-        Quaternion rotation1 = nLangan1.rotation;
-        rotation1.z = Angle1;
-        nLangan1.rotation = rotation1;
-        Quaternion rotation2 = nLangan2.rotation;
-        rotation2.z = Angle2;
-        nLangan2.rotation = rotation2;
+        nLangan1.rotation = nLanganRotation1;
+        nLangan2.rotation = nLanganRotation2;
          
         nIsY = false;
         nIsLangan = false;   

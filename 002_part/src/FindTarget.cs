@@ -11,10 +11,10 @@ public class FindTarget : MonoBehaviour
 	public virtual void Update ()
 	{
 		transform.LookAt (target);
-		// Clears the x part of the look rotation to drop the tilt about x.
-		Quaternion lights = transform.localRotation;
+		// Clears the x angle of the look rotation to drop the tilt about x.
+		Vector3 lights = transform.localEulerAngles;
 		lights.x = 0;
-		transform.localRotation = lights;
+		transform.localEulerAngles = lights;
 	}
 
 	public virtual void Main ()

@@ -45,7 +45,11 @@ public class LightChange : MonoBehaviour
         {
             // The left arrow turns green once the red phase has run for the green duration: with
             // red 10 and green 5 it goes green at 5s and stays green for the last 5s of red.
-            if (tt >= intervalGreenTime) leftLight.renderer.material.color = Color.green;
+            if (tt >= intervalGreenTime)
+            {
+                leftLight.renderer.material.color = Color.green;
+                leftLightState = LIGHTSTATE.GREEN;
+            }
 
             if (tt >= intervalTime)
             {
@@ -56,6 +60,7 @@ public class LightChange : MonoBehaviour
                 // Arrow returns to red exactly when the main light turns green, so left turns only
                 // run during the second half of red.
                 leftLight.renderer.material.color = Color.red;
+                leftLightState = LIGHTSTATE.RED;
             }
         }
         else if (lightState == LIGHTSTATE.GREEN)
@@ -83,6 +88,8 @@ public class LightChange : MonoBehaviour
             lights.renderer.material.color = Color.green;
             intervalTime = intervalGreenTime;
             lightState = LIGHTSTATE.GREEN;
+            leftLight.renderer.material.color = Color.red;
+            leftLightState = LIGHTSTATE.RED;
         }
         else if (lightState == LIGHTSTATE.GREEN)
         {

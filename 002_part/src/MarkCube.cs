@@ -26,7 +26,7 @@ public class MarkCube : UnityEngine.MonoBehaviour
         markArray = UnityEngine.GameObject.Find("CubeMark").transform;
         addMark();
         nParkingCube = (ParkingCube)UnityEngine.GameObject.Find("CubeMark").GetComponent(typeof(ParkingCube));
-        if (nCarArrow != 0) nCarArrow = UnityEngine.GameObject.Find("MycarArrow").transform.eulerAngles.y;
+        if (nCarArrow == 0) nCarArrow = UnityEngine.GameObject.Find("MycarArrow").transform.eulerAngles.y;
     }
 
     public virtual void addMark()

@@ -76,7 +76,10 @@ public class MetersAddAndSubtract : MonoBehaviour
         float velocity = 0.0f;
         velocity = Vector3.Dot(playerCar.rigidbody.velocity, playerCar.transform.forward);
         if (velocity < -0.5)
+        {
             playerFoul(3);
+            return;
+        }
         if (((ObjectTrigger)startPosition.GetComponent(typeof(ObjectTrigger))).isTrigging)
             state = STATE.UP;
         // Once the test is running, forward speed under 0.1 m/s reports 101 every frame without

@@ -140,9 +140,9 @@ public class UnilateralCenter : MonoBehaviour {
 						CarStart=true;
 					}
 				}else{
-						// CarStop is never set here, so tooltip 101 repeats on every frame the car
-						// stays within ±0.05.
-						if(velocity<0.05f && velocity>-0.05f){//这里可不小心，动了还是会误判
+						// CarStop latches, so tooltip 101 is raised only once per run.
+						if(!CarStop && velocity<0.05f && velocity>-0.05f){//这里可不小心，动了还是会误判
+							CarStop=true;
 							Debug.Log("中途停车了");
 							markCube.tooltip(101);
 						}
@@ -151,6 +151,7 @@ public class UnilateralCenter : MonoBehaviour {
 
 	public void  GameReStart (){
 		CarBack=false;
+		CarStop=false;
 		CarStart=false;
 		Ready3=false;
 		Ready4=false;

@@ -83,6 +83,7 @@ public class c : MonoBehaviour
 		position = nPlayerCar.position;
 		position.z = nCarPositionZ;
 		nPlayerCar.position = position;
+		nPlayerCar.rigidbody.velocity = Vector3.zero;
 
 		Vector3 eulerAngles = nPlayerCar.eulerAngles;
 		eulerAngles.x = nCarRotionX;

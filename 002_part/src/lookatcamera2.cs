@@ -11,8 +11,8 @@ public class lookatcamera2 : MonoBehaviour {
 		Vector3 vCross = Vector3.Cross(vUp,vDir);
 		vCross = Vector3.Cross( vCross,vUp );
 		
-		// Subtracting it leaves only the component along local up, not the flattened direction.
-		vDir -= vCross;
+		// That flattened direction is the one looked along, so the object turns about its up axis.
+		vDir = vCross;
 		transform.rotation = Quaternion.LookRotation(vDir);		
 	}
     public virtual void  Main (){

@@ -66,17 +66,17 @@ public class DemoTests
 
 	/// <summary>
 	/// The ramp demo holds the handbrake and clutch at the pole while the barrier turns (not while the
-	/// tip holds the demo), then lets go; after a restart it holds again, and a restart during the
-	/// hold ends it.
+	/// tip holds the demo), then lets go; after a restart it holds again, as long as at first (the
+	/// poles are put back), and a restart during the hold ends it.
 	/// </summary>
 	[Fact]
 	public void TheRampDemoHoldsTheHandbrakeAndClutchAtThePoleThenLetsGoAndAgainAfterARestart()
 	{
 		string toPole = Go + "stay RampStart/1-Cube\nexit RampStart/1-Cube\n" + Go + "enter RampStart/2-Cube\nstay RampStart/2-Cube\nexit RampStart/2-Cube\n";
 		string output = Run("Site", 3, toPole + "wait 5\n" + Go + "wait 8\nstay RampStart/3-Cube\nexit RampStart/3-Cube\n" + Go + "enter RampStart/4-Cube\nstay RampStart/4-Cube\nexit RampStart/4-Cube\n"
-			+ Go + Restart + toPole + Go + "wait 1\n" + Restart + "wait 1\n" + toPole + Go + "wait 8");
+			+ Go + Restart + toPole + Go + "wait 1\n" + Restart + "wait 1\n" + toPole + Go + "wait 7\nwait 1");
 		DrivingTests.InOrder(output, "> enter RampStart/2-Cube", "Input handbrake 1", "Input clutch 1", "> wait 5", "> wait 8", "Input handbrake 0", "Input clutch 0", "Input gear 3", Finished,
-			"> click button_pause_restart", "> enter RampStart/2-Cube", "Input handbrake 1", "> wait 1", "> click button_pause_restart", "> enter RampStart/2-Cube", "Input handbrake 1", "> wait 8", "Input handbrake 0");
+			"> click button_pause_restart", "> enter RampStart/2-Cube", "Input handbrake 1", "> wait 1", "> click button_pause_restart", "> enter RampStart/2-Cube", "Input handbrake 1", "> wait 7", "> wait 1", "Input handbrake 0");
 		string[] runs = output.Split("> click button_pause_restart");
 		Assert.DoesNotContain("Input handbrake 0", runs[1].Split("> wait 1")[0].Split("> enter RampStart/2-Cube")[1]);
 		Assert.DoesNotContain("Input handbrake 1", runs[2].Split("Input handbrake 0")[1].Split("> enter RampStart/2-Cube")[0]);

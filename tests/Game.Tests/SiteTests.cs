@@ -59,6 +59,15 @@ public class SiteTests
 		Assert.DoesNotContain("\nPass\n", output);
 	}
 
+	/// <summary>The bridge judge (UnilateralCenter) reports a stop once, and a bridge crossed after it is not passed.</summary>
+	[Fact]
+	public void ABridgeStopIsReportedOnceAndNoBridgeIsPassedAfterIt()
+	{
+		string output = Site(4, "speed 2\nspeed 0\nframes 3\non Ende3 RL\n");
+		Assert.Single(output.Split('\n'), l => l == "中途停车了");
+		Assert.DoesNotContain("第一个桥通过成功", output);
+	}
+
 	/// <summary>
 	/// The route advances only in order, and at a stop with all four wheels on the waypoint; side
 	/// parking's bay counts once, so a car standing in it has not passed.
