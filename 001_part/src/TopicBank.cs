@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MyTools;
 
 	public class TopicBank : Topics 	{
 	#region variables

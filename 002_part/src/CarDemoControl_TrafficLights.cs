@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Demo car that drives the waypoint route under scripted inputs and obeys an optional traffic
@@ -119,7 +117,7 @@ public class CarDemoControl_TrafficLights : MonoBehaviour
             screenInput.setThrottleInput(0.5f);
             screenInput.setTargetGear(2);
             screenInput.setClutchInput(0);
-            waypoint = (Transform)RuntimeServices.Coerce(waypoints[currentWpNum], typeof(Transform));
+            waypoint = (Transform)waypoints[currentWpNum];
             if (!waypoint)
                 return;
             float distance = calcDistance(waypoint);

@@ -2,8 +2,6 @@ using System;
 
 using UnityEngine;
 
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class ClutchDrag : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class DoubleTap : MonoBehaviour

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -11,7 +10,7 @@ public class LeftTurnTrafficLight : MonoBehaviour
         // must be named PlayerCar.
         if (!(bool) playerCar) playerCar = GameObject.Find("PlayerCar").transform;
 
-        Debug.Log(RuntimeServices.op_Addition("leftTurnTrafficLight start playerCar = ", playerCar));
+        Debug.Log("leftTurnTrafficLight start playerCar = " + playerCar);
 
         // Wheel paths are fixed; if the car hierarchy changes, FindChild returns null and the
         // GetComponent call throws here.
@@ -27,12 +26,12 @@ public class LeftTurnTrafficLight : MonoBehaviour
             targetEare = (ObjectTimesTriged) GameObject.Find("EndEare")
                 .GetComponent(typeof(ObjectTimesTriged));
 
-        Debug.Log(RuntimeServices.op_Addition("leftTurnTrafficLight start targetEare = ", targetEare));
+        Debug.Log("leftTurnTrafficLight start targetEare = " + targetEare);
         if (!(bool) mainControl)
             mainControl = (MainControl) GameObject.Find("Main")
                 .GetComponent(typeof(MainControl));
 
-        Debug.Log(RuntimeServices.op_Addition("leftTurnTrafficLight start mainControl = ", mainControl));
+        Debug.Log("leftTurnTrafficLight start mainControl = " + mainControl);
     }
 
     public virtual void Update()

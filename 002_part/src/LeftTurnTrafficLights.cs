@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -8,22 +7,22 @@ public class LeftTurnTrafficLights : MonoBehaviour
     public virtual void Start()
     {
         if (!(bool) playerCar) playerCar = GameObject.Find("PlayerCar").transform;
-        Debug.Log(RuntimeServices.op_Addition("playerCar = ", playerCar));
+        Debug.Log("playerCar = " + playerCar);
         if (!(bool) endEare)
             endEare = (ObjectTimesTriged) GameObject.Find("EndEare")
                 .GetComponent(typeof(ObjectTimesTriged));
 
-        Debug.Log(RuntimeServices.op_Addition("endEare = ", endEare));
+        Debug.Log("endEare = " + endEare);
         if (!(bool) centerLine)
             centerLine = (ObjectTrigger) GameObject.Find("Crossroads/CenterLine")
                 .GetComponent(typeof(ObjectTrigger));
 
-        Debug.Log(RuntimeServices.op_Addition("centerLine = ", centerLine));
+        Debug.Log("centerLine = " + centerLine);
         if (!(bool) pedestrianCrossing)
             pedestrianCrossing = (PedestrianCrossing) GameObject.Find("Crossroads/PedestrianCrossing")
                 .GetComponent(typeof(PedestrianCrossing));
 
-        Debug.Log(RuntimeServices.op_Addition("pedestrianCrossing = ", pedestrianCrossing));
+        Debug.Log("pedestrianCrossing = " + pedestrianCrossing);
         if (!(bool) lightState)
             lightState = (LightState) GameObject.Find("Crossroads/TrafficLight_1")
                 .GetComponent(typeof(LightState));

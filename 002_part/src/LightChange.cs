@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -8,9 +7,9 @@ public class LightChange : MonoBehaviour
     public virtual void Start()
     {
         if (!(bool) lights) lights = transform.FindChild("Trafficlight").transform;
-        Debug.Log(RuntimeServices.op_Addition("lights = ", lights));
+        Debug.Log("lights = " + lights);
         if (!(bool) leftLight) leftLight = transform.FindChild("LeftLight").transform;
-        Debug.Log(RuntimeServices.op_Addition("leftLight = ", leftLight));
+        Debug.Log("leftLight = " + leftLight);
         // Initial colour and interval come from the inspector state; a state other than RED or
         // GREEN leaves intervalTime at zero.
         if (lightState == LIGHTSTATE.RED)
@@ -39,7 +38,7 @@ public class LightChange : MonoBehaviour
         tt += Time.deltaTime;
         // Seconds left in the current phase, truncated; used only for the log line.
         var num = (int) (intervalTime - tt);
-        Debug.Log(RuntimeServices.op_Addition("nn = ", num));
+        Debug.Log("nn = " + num);
 
         if (lightState == LIGHTSTATE.RED)
         {

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Narrow-gate test. Gates must be entered in the order 3, 2, 1 and then the end area. Any other

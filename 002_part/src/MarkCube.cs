@@ -53,10 +53,7 @@ public class MarkCube : UnityEngine.MonoBehaviour
         // until markCube is empty.
         for (var i = 0; i < markCube.Count; i--, i++)
         {
-            UnityEngine.Transform markCubeArrow = null;
-            var item = markCube[0];
-            if (!(item is UnityEngine.Transform)) item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(UnityEngine.Transform));
-            markCubeArrow = (UnityEngine.Transform)item;
+            UnityEngine.Transform markCubeArrow = (UnityEngine.Transform)markCube[0];
             markCubeArrow.FindChild("arrow").renderer.enabled = false;//暂时关闭预制体渲染器
             markCube.Remove(markCube[0]);
         }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Gear-shift test. After the start trigger, shift up one gear at a time to 6, then down one at a

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Overtaking test trigger. The first hit decides the result and sets isPuse, which then freezes

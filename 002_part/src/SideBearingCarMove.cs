@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Runs the side-parking level as a three-step state machine: START, then INTO, then OUTEND. Fouls

@@ -1,23 +1,5 @@
-// Stand-in for the Boo and UnityScript runtime helpers that the decompiled UnityScript files call,
-// and for the MyTools namespace that two files import without using any of its types.
-using System;
+// Stand-in for the UnityScript runtime's Array that the UnityScript files use.
 using System.Collections;
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		/// <summary>UnityScript's string + anything.</summary>
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
-
-		/// <summary>UnityScript's implicit cast: the value itself when it already has the type, else a conversion.</summary>
-		public static object Coerce(object value, Type toType)
-		{
-			if (value == null || toType.IsInstanceOfType(value)) return value;
-			return Convert.ChangeType(value, toType);
-		}
-	}
-}
 
 namespace UnityScript.Lang
 {
@@ -32,8 +14,3 @@ namespace UnityScript.Lang
 	}
 }
 
-namespace MyTools
-{
-	/// <summary>The maker's tools library is not here; nothing in the files uses its types.</summary>
-	static class Placeholder { }
-}
