@@ -128,8 +128,8 @@ public class Code_CreateSelf : MonoBehaviour {
 			// i/4 gives the row digit and i%4 the column digit, so i = 5 loads the "11" normal
 			// image.
 			string sex	= System.Convert.ToString(i/4);
-			string num	= System.Convert.ToString(i%4);
-			Code_Tools.setImage(m_Buttons[i],STRING_FOLDER + sex + num + STRING_NORMAL_SUFFIX,STRING_FOLDER + sex + num + STRING_NORMAL_SUFFIX);
+			string col	= System.Convert.ToString(i%4);
+			Code_Tools.setImage(m_Buttons[i],STRING_FOLDER + sex + col + STRING_NORMAL_SUFFIX,STRING_FOLDER + sex + col + STRING_NORMAL_SUFFIX);
 		}
 		
 		// Removes an iGUIEnableDisableAction from the Sure button's "onClickUp" whenever one is

@@ -57,14 +57,14 @@ public class Code_GameSave
 	private void CreateFile(string path, string name, string info)
 	{
 		StreamWriter sw;
-		FileInfo t									= new FileInfo(path + "//" + name);
-		if(!t.Exists)
+		FileInfo file								= new FileInfo(path + "//" + name);
+		if(!file.Exists)
 		{
-			sw										= t.CreateText();
+			sw										= file.CreateText();
 		}
 		else
 		{
-			sw										= t.AppendText();
+			sw										= file.AppendText();
 		}
 		sw											.WriteLine(info);
 		sw											.Close();
@@ -85,17 +85,17 @@ public class Code_GameSave
 			return null;
 		}
 
-		string patientInfo							= null;
-		ArrayList pInfo								= new ArrayList();
+		string line									= null;
+		ArrayList lines								= new ArrayList();
 
-		while((patientInfo = sr.ReadLine()) != null)
+		while((line = sr.ReadLine()) != null)
 		{
-			pInfo.Add(patientInfo);
+			lines.Add(line);
 		}
 
 		sr											.Close();
 		sr											.Dispose();
-		return pInfo;
+		return lines;
 	}
 
 	/// <summary>

@@ -57,21 +57,20 @@ public class Code_Options : MonoBehaviour {
 	public void EnableDisplay()
 	{
 		iGUICode_MainScene.getInstance().SetCurScene(3);
-		// This local shadows the static field of the same name within this method.
-		Code_GameSave instance = Code_GameSave.getInstance();
-		if(instance.m_GameData.nSound){
+		Code_GameSave gameSave = Code_GameSave.getInstance();
+		if(gameSave.m_GameData.nSound){
 			Code_Tools.setImage(_Button_Sound,STRING_SOUND_ON,STRING_SOUND_ON);
 		}else{
 			Code_Tools.setImage(_Button_Sound,STRING_SOUND_OFF,STRING_SOUND_OFF);
 		}
 		
-		if(instance.m_GameData.nMusic){
+		if(gameSave.m_GameData.nMusic){
 			Code_Tools.setImage(_Button_Music,STRING_SOUND_ON,STRING_SOUND_ON);
 		}else{
 			Code_Tools.setImage(_Button_Music,STRING_SOUND_OFF,STRING_SOUND_OFF);
 		}
 		
-		if(instance.m_GameData.nManual){
+		if(gameSave.m_GameData.nManual){
 			Code_Tools.setImage(_Button_Control,STRING_CONTROL_MANUAL_NORMAL,STRING_CONTROL_MANUAL_PUSHED);
 		}else{
 			Code_Tools.setImage(_Button_Control,STRING_CONTROL_AUTO_NORMAL,STRING_CONTROL_AUTO_PUSHED);
@@ -99,9 +98,9 @@ public class Code_Options : MonoBehaviour {
 	}
 	
 	void OnSound(){
-		Code_GameSave instance 	= Code_GameSave.getInstance();
-		instance.m_GameData.nSound 	= !instance.m_GameData.nSound;
-		if(instance.m_GameData.nSound){
+		Code_GameSave gameSave 	= Code_GameSave.getInstance();
+		gameSave.m_GameData.nSound 	= !gameSave.m_GameData.nSound;
+		if(gameSave.m_GameData.nSound){
 			Code_Tools.setImage(_Button_Sound,STRING_SOUND_ON,STRING_SOUND_ON);
 		}else{
 			Code_Tools.setImage(_Button_Sound,STRING_SOUND_OFF,STRING_SOUND_OFF);
@@ -109,21 +108,21 @@ public class Code_Options : MonoBehaviour {
 		
 		// Saves before applying, so the stored setting matches what is shown even when applying
 		// fails.
-		instance.SaveFile();
+		gameSave.SaveFile();
 		// Passes the main scene root so the new sound setting reaches the buttons there.
 		Code_GameSave.getInstance().setButtonSound(iGUICode_MainScene.getInstance().root1);
 	}
 	
 	void OnMusic(){
-		Code_GameSave instance 	= Code_GameSave.getInstance();
-		instance.m_GameData.nMusic 	= !instance.m_GameData.nMusic;
-		if(instance.m_GameData.nMusic){
+		Code_GameSave gameSave 	= Code_GameSave.getInstance();
+		gameSave.m_GameData.nMusic 	= !gameSave.m_GameData.nMusic;
+		if(gameSave.m_GameData.nMusic){
 			Code_Tools.setImage(_Button_Music,STRING_SOUND_ON,STRING_SOUND_ON);
 		}else{
 			Code_Tools.setImage(_Button_Music,STRING_SOUND_OFF,STRING_SOUND_OFF);
 		}
 		
-		instance.SaveFile();
+		gameSave.SaveFile();
 		// The music change is applied through the main scene's default image.
 		Code_GameSave.getInstance().setImageMusic(iGUICode_MainScene.getInstance()._Image_Default);
 	}
@@ -133,13 +132,13 @@ public class Code_Options : MonoBehaviour {
 	/// else.
 	/// </summary>
 	void OnControl(){
-		Code_GameSave instance 	= Code_GameSave.getInstance();
-		instance.m_GameData.nManual 	= !instance.m_GameData.nManual;
-		if(instance.m_GameData.nManual){
+		Code_GameSave gameSave 	= Code_GameSave.getInstance();
+		gameSave.m_GameData.nManual 	= !gameSave.m_GameData.nManual;
+		if(gameSave.m_GameData.nManual){
 			Code_Tools.setImage(_Button_Control,STRING_CONTROL_MANUAL_NORMAL,STRING_CONTROL_MANUAL_PUSHED);
 		}else{
 			Code_Tools.setImage(_Button_Control,STRING_CONTROL_AUTO_NORMAL,STRING_CONTROL_AUTO_PUSHED);
 		}
-		instance.SaveFile();
+		gameSave.SaveFile();
 	}
 }

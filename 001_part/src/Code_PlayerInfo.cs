@@ -158,27 +158,27 @@ public class Code_PlayerInfo : MonoBehaviour
         }
 
         // 刷新关卡成绩
-        int index = 0;
+        int passCount = 0;
         for(int i=0; i<nTemp_PlayerData.nLevelPass.Length; i++)
         {
             if (nTemp_PlayerData.nLevelPass[i])
-                index++;
+                passCount++;
         }
         // Fewer than ten courses are drawn as one centred digit. More are drawn as two half-width
         // digits.
-        if (index / 10 == 0)
+        if (passCount / 10 == 0)
         {
             _Image_Level0.setPositionAndSize(new UnityEngine.Rect(0.5f, 0.5f, 1, 1));
             _Image_Level1.setEnabled(false);
-            Code_Tools.setImage(_Image_Level0, STRING_NUMBER_ORANGE + (index % 10).ToString());
+            Code_Tools.setImage(_Image_Level0, STRING_NUMBER_ORANGE + (passCount % 10).ToString());
         }
         else
         {
             _Image_Level0.setPositionAndSize(new UnityEngine.Rect(0.0f, 0.5f, 0.5f, 1));
             _Image_Level1.setPositionAndSize(new UnityEngine.Rect(1, 0.5f, 0.5f, 1));
             _Image_Level1.setEnabled(true);
-            Code_Tools.setImage(_Image_Level0, STRING_NUMBER_ORANGE + (index / 10).ToString());
-            Code_Tools.setImage(_Image_Level1, STRING_NUMBER_ORANGE + (index % 10).ToString());
+            Code_Tools.setImage(_Image_Level0, STRING_NUMBER_ORANGE + (passCount / 10).ToString());
+            Code_Tools.setImage(_Image_Level1, STRING_NUMBER_ORANGE + (passCount % 10).ToString());
         }
     }
 

@@ -30,7 +30,7 @@ public class Code_Random_Site : MonoBehaviour
 	/// <summary>
 	/// Fraction of the screen height each image moves per frame.
 	/// </summary>
-	float num=0.03f;
+	float speed=0.03f;
 
 	void Start () 
 	{
@@ -64,8 +64,8 @@ public class Code_Random_Site : MonoBehaviour
 		}
 		if(begin1)
 		{
-			image0.setY(image0.positionAndSize.y+num);
-			image1.setY(image1.positionAndSize.y+num);
+			image0.setY(image0.positionAndSize.y+speed);
+			image1.setY(image1.positionAndSize.y+speed);
 			// An image that passes 0.94 goes back to the top at 0.1 and the other image drops to
 			// 0.52, so the two keep taking turns with a new texture.
 			if(image0.positionAndSize.y>0.94f)
@@ -89,8 +89,8 @@ public class Code_Random_Site : MonoBehaviour
 		}
 		if(begin2)
 		{
-			image2.setY(image2.positionAndSize.y+num);
-			image3.setY(image3.positionAndSize.y+num);
+			image2.setY(image2.positionAndSize.y+speed);
+			image3.setY(image3.positionAndSize.y+speed);
 			if(image2.positionAndSize.y>0.94f)
 			{
 				image2.setY(0.1f);
@@ -112,8 +112,8 @@ public class Code_Random_Site : MonoBehaviour
 		}
 		if(begin3)
 		{
-			image4.setY(image4.positionAndSize.y+num);
-			image5.setY(image5.positionAndSize.y+num);
+			image4.setY(image4.positionAndSize.y+speed);
+			image5.setY(image5.positionAndSize.y+speed);
 			if(image4.positionAndSize.y>0.94f)
 			{
 				// ring counts only turns of the third reel's first image, and a reel may stop only

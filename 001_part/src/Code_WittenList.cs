@@ -70,8 +70,8 @@ public class Code_WittenList : MonoBehaviour {
 		TopicError topErr = new TopicError();
 		topErr.LoadFile(-1);
 		
-		TopicFav topInfo = new TopicFav();
-		topInfo.LoadFile(-1);
+		TopicFav topFav = new TopicFav();
+		topFav.LoadFile(-1);
 		// With no stored mistakes the button shows its disabled image and OnError ignores clicks.
 		// The favourites button below works the same way.
 		if(topErr.Count() > 0)
@@ -84,7 +84,7 @@ public class Code_WittenList : MonoBehaviour {
 			Code_Tools.setImage(m_Button_Error,STRING_ERROR_DISABLED,STRING_ERROR_DISABLED);
 			m_Error_Enadbled = false;
 		}
-		if(topInfo.Count() > 0)
+		if(topFav.Count() > 0)
 		{
 			Code_Tools.setImage(m_Button_Fav,STRING_FAV_NORMAL,STRING_FAV_PUSHED);
 			m_Fav_Enabled = true;

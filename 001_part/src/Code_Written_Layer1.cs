@@ -42,10 +42,10 @@ public class Code_Written_Layer1 : MonoBehaviour
             );
         // The smaller axis wins so the thumb stays square and fits both ways. For example,
         // 1024x768 gives 2.13 and 2.4, so 2.13 is used and the thumb is about 107 pixels.
-        float ratioRatio = Mathf.Min(ratioPixel.x, ratioPixel.y);
+        float minRatio = Mathf.Min(ratioPixel.x, ratioPixel.y);
 
-        _HorizontalSlideer.thumbStyle.fixedWidth = ratioRatio * 50;
-        _HorizontalSlideer.thumbStyle.fixedHeight = ratioRatio * 50;
-        _HorizontalSlideer.sliderStyle.fixedHeight = ratioRatio * 50;
+        _HorizontalSlideer.thumbStyle.fixedWidth = minRatio * 50;
+        _HorizontalSlideer.thumbStyle.fixedHeight = minRatio * 50;
+        _HorizontalSlideer.sliderStyle.fixedHeight = minRatio * 50;
     }
 }

@@ -131,23 +131,23 @@ public class Code_Written_Tables : MonoBehaviour
     public void updateScore()
     {
         int score = m_Score;
-        int one = (int)(score / 100);
+        int hundred = (int)(score / 100);
         int ten = (int)((score % 100) / 10);
         int unit = (int)(score % 10);
 
         // Leading zeros are hidden: 7 shows only the unit digit, and 45 shows two digits.
-        if(one == 0)
+        if(hundred == 0)
         {
-            one = -1;
+            hundred = -1;
             if(ten == 0)
             {
                 ten = -1;
             }
         }
-        if(one == -1)
+        if(hundred == -1)
             Code_Tools.setImage(m_ImageValue0, null);
         else
-            Code_Tools.setImage(m_ImageValue0, STRING_NUMBER_GREEN + one);
+            Code_Tools.setImage(m_ImageValue0, STRING_NUMBER_GREEN + hundred);
         if(ten == -1)
             Code_Tools.setImage(m_ImageValue1, null);
         else

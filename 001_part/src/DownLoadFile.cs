@@ -34,9 +34,9 @@ public class DownLoadFile : MonoBehaviour {
 	void createFile(string path,string info)
 	{
 		StreamWriter sw;
-		FileInfo t = new FileInfo(path);
+		FileInfo file = new FileInfo(path);
 		// CreateText overwrites any existing file at this path.
-		sw = t.CreateText();
+		sw = file.CreateText();
 		sw.Write (info);
 		sw.Close();
 		sw.Dispose();
@@ -50,14 +50,14 @@ public class DownLoadFile : MonoBehaviour {
 	{
 		string url = webUrl + "/" + iniFileName;
 		Debug.Log("url = "+url);
-		WWW date = new WWW(url);
-		yield return date;
-		if(date.error != null)
+		WWW request = new WWW(url);
+		yield return request;
+		if(request.error != null)
 			yield break;
-		string datetxt = date.text;
-		Debug.Log(datetxt);
+		string text = request.text;
+		Debug.Log(text);
 		Debug.Log(iniFilepath);
-		createFile(iniFilepath+"//"+iniFileName,datetxt);
+		createFile(iniFilepath+"//"+iniFileName,text);
 		createPath(infoFilePath);
 		ArrayList array= LoadFile(iniFilepath,iniFileName);
 		for(int i=0;i<array.Count;i++)
@@ -77,13 +77,13 @@ public class DownLoadFile : MonoBehaviour {
 			Debug.Log("skip fileName = " + fileName);
 			yield break;
 		}
-		WWW date = new WWW(webUrl + "/" + fileName);
-		yield return date;
-		if(date.error != null)
+		WWW request = new WWW(webUrl + "/" + fileName);
+		yield return request;
+		if(request.error != null)
 			yield break;
-		string datetxt = date.text;
+		string text = request.text;
 		// Saved under the same root that isInsideBase checked.
-		createFile(iniFilepath+"//"+fileName,datetxt);
+		createFile(iniFilepath+"//"+fileName,text);
 	}
 
 	private bool isInsideBase(string basePath, string fileName)

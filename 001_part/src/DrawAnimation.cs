@@ -22,7 +22,7 @@ public class DrawAnimation
     private float residenceTime = 2f;
     #endregion
     #region Constructors
-    public DrawAnimation(iGUIImage image, Texture[] obj, int fps)
+    public DrawAnimation(iGUIImage image, Texture[] texes, int fps)
     {
         if (image == null)
         {
@@ -30,14 +30,14 @@ public class DrawAnimation
         }
         else
             showTex = image;
-        if (obj.Length < 1)
+        if (texes.Length < 1)
         {
             Debug.LogError("Obj is null");
         }
         else
         {
-            textures = obj;
-            mFrameCount = obj.Length;
+            textures = texes;
+            mFrameCount = texes.Length;
         }
         if (fps < 1 && fps > 60)
         {
@@ -46,15 +46,15 @@ public class DrawAnimation
         else
             this.fps = fps;
     }
-    public DrawAnimation(iGUIImage image2, Object[] texes, int fps)
+    public DrawAnimation(iGUIImage image, Object[] texes, int fps)
     {
         Debug.Log("texes.Length = " + texes.Length);
-        if (image2 == null)
+        if (image == null)
         {
             Debug.LogError("tex is null");
         }
         else
-            showTex = image2;
+            showTex = image;
         if (texes.Length < 1)
         {
             Debug.LogError("Obj is null");
@@ -73,8 +73,8 @@ public class DrawAnimation
         Texture2D texture = texes[0] as Texture2D;
         // Width-to-height ratio of the first frame, e.g. 200x100 gives 2; with a rect height of
         // 50, m_Width becomes 100.
-        float textureWidthAndHeigth = (texture.width + 0.0f) / (texture.height);
-        m_Width = textureWidthAndHeigth * image2.rect.height;
+        float aspectRatio = (texture.width + 0.0f) / (texture.height);
+        m_Width = aspectRatio * image.rect.height;
     }
     
     #endregion
