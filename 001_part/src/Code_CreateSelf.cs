@@ -202,8 +202,7 @@ public class Code_CreateSelf : MonoBehaviour {
 		PlayerData data	= new PlayerData();
 		data.nName		= _TextField_Name.value;
 		data.nSex		= m_Sex;
-		string image	= STRING_HEAD + System.Convert.ToString(m_SexImage) + System.Convert.ToString(m_Index);
-		data.nImage		= image;
+		data.nImage		= STRING_HEAD + System.Convert.ToString(m_SexImage) + System.Convert.ToString(m_Index);
 		PlayerSave.getInstance().addPlayer(data);
 	}
 	

@@ -114,8 +114,7 @@ public class Code_GameSave
 				{
 					iGUI.iGUIPlaySoundAction action					= buttons[i].addAction<iGUI.iGUIPlaySoundAction>("onClickUp");
 					
-					AudioClip music									= (AudioClip) Resources.Load("Audio/Sound/Button", typeof(AudioClip));
-					action.clip										= music;
+					action.clip										= (AudioClip) Resources.Load("Audio/Sound/Button", typeof(AudioClip));
 					action.audio.rolloffMode						= AudioRolloffMode.Custom;
 				}
 				else

@@ -199,8 +199,7 @@ public class Code_ModeScene : MonoBehaviour {
 	/// </summary>
 	void OnExam(iGUIButton caller){
 		GameConfig.nIsExam	= true;
-		int playerCount	= PlayerSave.getInstance().playerCount;
-		if(playerCount <= 0)
+		if(PlayerSave.getInstance().playerCount <= 0)
 		{
 			Code_PopUp_0.getInstance().EnableLayer();
 			return;

@@ -170,9 +170,7 @@ public class Code_PlayerList : MonoBehaviour
 
 		// Takes the third iGUIImage under the container as the head photo, so that child order has
 		// to stay the same in every slot.
-		iGUIImage retGui = images[2];
-
-		return retGui;
+		return images[2];
 	}
 
 	void setImage(int containerIndex, int playerIndex)

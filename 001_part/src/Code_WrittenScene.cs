@@ -1098,10 +1098,10 @@ public class Code_WrittenScene : MonoBehaviour
 		
 		// Once submitted, the remaining time freezes in green and the timer stops.
 		if (Code_Written_Topic.getInstance.sumbit) {
-			Code_Tools.setImage (m_ImageMinuteDecade, STRING_NUMBER_GREEN + (int)(time_minute / 10));
-			Code_Tools.setImage (m_ImageMinuteUnit, STRING_NUMBER_GREEN + (int)(time_minute % 10));
-			Code_Tools.setImage (m_ImageSecondDecade, STRING_NUMBER_GREEN + (int)(time_second / 10));
-			Code_Tools.setImage (m_ImageSecondUnit, STRING_NUMBER_GREEN + (int)(time_second % 10));
+			Code_Tools.setImage (m_ImageMinuteDecade, STRING_NUMBER_GREEN + (time_minute / 10));
+			Code_Tools.setImage (m_ImageMinuteUnit, STRING_NUMBER_GREEN + (time_minute % 10));
+			Code_Tools.setImage (m_ImageSecondDecade, STRING_NUMBER_GREEN + (time_second / 10));
+			Code_Tools.setImage (m_ImageSecondUnit, STRING_NUMBER_GREEN + (time_second % 10));
 			Code_Tools.setImage (m_ImageTimer, STRING_TIMER_GREEN);
 			m_ImageTimer.setEnabled (true);
 			
@@ -1138,10 +1138,10 @@ public class Code_WrittenScene : MonoBehaviour
 			}
 			
 			
-			Code_Tools.setImage (m_ImageMinuteDecade, STRING_NUMBER_RED + (int)(time_minute / 10));
-			Code_Tools.setImage (m_ImageMinuteUnit, STRING_NUMBER_RED + (int)(time_minute % 10));
-			Code_Tools.setImage (m_ImageSecondDecade, STRING_NUMBER_RED + (int)(time_second / 10));
-			Code_Tools.setImage (m_ImageSecondUnit, STRING_NUMBER_RED + (int)(time_second % 10));
+			Code_Tools.setImage (m_ImageMinuteDecade, STRING_NUMBER_RED + (time_minute / 10));
+			Code_Tools.setImage (m_ImageMinuteUnit, STRING_NUMBER_RED + (time_minute % 10));
+			Code_Tools.setImage (m_ImageSecondDecade, STRING_NUMBER_RED + (time_second / 10));
+			Code_Tools.setImage (m_ImageSecondUnit, STRING_NUMBER_RED + (time_second % 10));
 			Code_Tools.setImage (m_ImageTimer, STRING_TIMER_RED);
 		}
 	}

@@ -131,9 +131,9 @@ public class Code_Written_Tables : MonoBehaviour
     public void updateScore()
     {
         int score = m_Score;
-        int hundred = (int)(score / 100);
-        int ten = (int)((score % 100) / 10);
-        int unit = (int)(score % 10);
+        int hundred = score / 100;
+        int ten = (score % 100) / 10;
+        int unit = score % 10;
 
         // Leading zeros are hidden: 7 shows only the unit digit, and 45 shows two digits.
         if(hundred == 0)
@@ -281,7 +281,7 @@ public class Code_Written_Tables : MonoBehaviour
         // "7" with one.
         topicIndex++;
         int length = 3;
-        int[] numbers = { (int)(topicIndex / 100), (int)((topicIndex % 100) / 10), topicIndex % 10 };
+        int[] numbers = { topicIndex / 100, (topicIndex % 100) / 10, topicIndex % 10 };
         if(numbers[0] == 0)
         {
             length--;

@@ -62,8 +62,7 @@ public class DownLoadFile : MonoBehaviour {
 		ArrayList array= LoadFile(iniFilepath,iniFileName);
 		for(int i=0;i<array.Count;i++)
 		{
-			string urlFile = array[i].ToString();
-			StartCoroutine(downLoadInfoFile(urlFile));
+			StartCoroutine(downLoadInfoFile(array[i].ToString()));
 		}
 	}
 
@@ -81,9 +80,8 @@ public class DownLoadFile : MonoBehaviour {
 		yield return request;
 		if(request.error != null)
 			yield break;
-		string text = request.text;
 		// Saved under the same root that isInsideBase checked.
-		createFile(iniFilepath+"//"+fileName,text);
+		createFile(iniFilepath+"//"+fileName,request.text);
 	}
 
 	private bool isInsideBase(string basePath, string fileName)

@@ -94,8 +94,7 @@ public class DrawAnimation
     {
         showTex.setEnabled(true);
         showTex.image = textures[nowFram] as Texture;
-        float deltatime = Time.deltaTime;
-        time += deltatime;
+        time += Time.deltaTime;
         // At 10 fps a frame advances once 0.1 s has accumulated.
         if (time >= (1d / fps))
         {
