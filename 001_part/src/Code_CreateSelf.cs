@@ -240,12 +240,12 @@ public class Code_CreateSelf : MonoBehaviour {
 		
 		// The profile is saved before the scene switch so the next screen can see it.
 		addPlayer();
-		ProcessControl.PopSceneButton_RemoveCur(caller,11,12);
+		ProcessControl.PopSceneButton_RemoveCur(caller,(int)EnumScene.CreateSelfScene,(int)EnumScene.PlayerInfo);
 			
 	}
 	
 	public void OnReturn(iGUIButton caller){
-		ProcessControl.PushSceneButton(caller,11,null);
+		ProcessControl.PushSceneButton(caller,(int)EnumScene.CreateSelfScene,null);
 	}
 	
 	public void OnButton(iGUIButton caller){

@@ -133,9 +133,9 @@ public class Code_MainScene : MonoBehaviour {
 	
 	public void OnButton(iGUIButton caller){
 		if(caller.Equals(_Button_Start)){
-			ProcessControl.PopSceneButton(caller,4,null);
+			ProcessControl.PopSceneButton(caller,(int)EnumScene.ModeScene_Prat,null);
 		}else if(caller.Equals(_Button_Options)){
-			ProcessControl.PopSceneButton(caller,3,null);
+			ProcessControl.PopSceneButton(caller,(int)EnumScene.OptionScene,null);
 		}
 	}
 	

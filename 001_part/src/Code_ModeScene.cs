@@ -53,7 +53,7 @@ public class Code_ModeScene : MonoBehaviour {
 	/// value.
 	/// </summary>
 	public void InitLayer(){
-		iGUICode_MainScene.getInstance().SetCurScene(4);
+		iGUICode_MainScene.getInstance().SetCurScene((int)EnumScene.ModeScene_Prat);
 		
 		m_Container.passive	= false;
 		if(PlayerSave.getInstance().playerCount <= 0){
@@ -180,7 +180,7 @@ public class Code_ModeScene : MonoBehaviour {
 	}
 	
 	void OnReturn(iGUIButton caller){
-		ProcessControl.PushSceneButton(caller,4,null);
+		ProcessControl.PushSceneButton(caller,(int)EnumScene.ModeScene_Prat,null);
 	}
 	
 	void OnControlTeach(){
@@ -190,7 +190,7 @@ public class Code_ModeScene : MonoBehaviour {
 	
 	void OnPratice(iGUIButton caller){
 		GameConfig.nIsExam	= false;
-		ProcessControl.PopSceneButton(caller,6,null);
+		ProcessControl.PopSceneButton(caller,(int)EnumScene.SubjectList_Prat,null);
 	}
 	
 	/// <summary>
@@ -204,7 +204,7 @@ public class Code_ModeScene : MonoBehaviour {
 			Code_PopUp_0.getInstance().EnableLayer();
 			return;
 		}
-		ProcessControl.PopSceneButton(caller,7,null);
+		ProcessControl.PopSceneButton(caller,(int)EnumScene.SubjectList_Exam,null);
 	}
 	
 	public void OnButton(iGUIButton caller){
@@ -218,7 +218,7 @@ public class Code_ModeScene : MonoBehaviour {
 			OnExam(caller);
 		}else if(caller.Equals(m_PlayerInfo_Button_Head)){
 			// The player portrait opens the profile screen.
-			ProcessControl.PopSceneButton(caller,12,null);
+			ProcessControl.PopSceneButton(caller,(int)EnumScene.PlayerInfo,null);
 		}
 	}
 }

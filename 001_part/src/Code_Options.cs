@@ -56,7 +56,7 @@ public class Code_Options : MonoBehaviour {
 	/// </summary>
 	public void EnableDisplay()
 	{
-		iGUICode_MainScene.getInstance().SetCurScene(3);
+		iGUICode_MainScene.getInstance().SetCurScene((int)EnumScene.OptionScene);
 		Code_GameSave gameSave = Code_GameSave.getInstance();
 		if(gameSave.m_GameData.nSound){
 			Code_Tools.setImage(_Button_Sound,STRING_SOUND_ON,STRING_SOUND_ON);
@@ -94,7 +94,7 @@ public class Code_Options : MonoBehaviour {
 	}
 	
 	void OnReturn(iGUIButton caller){
-		ProcessControl.PushSceneButton(caller,3,null);
+		ProcessControl.PushSceneButton(caller,(int)EnumScene.OptionScene,null);
 	}
 	
 	void OnSound(){

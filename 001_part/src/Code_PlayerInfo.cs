@@ -118,7 +118,7 @@ public class Code_PlayerInfo : MonoBehaviour
     public void InitLayer()
     {
         // 刷新界面
-        iGUICode_MainScene.getInstance().SetCurScene(12);
+        iGUICode_MainScene.getInstance().SetCurScene((int)EnumScene.PlayerInfo);
         PlayerData nTemp_PlayerData = PlayerSave.getInstance().getPlayerData();
 
         // 刷新头像
@@ -199,12 +199,12 @@ public class Code_PlayerInfo : MonoBehaviour
     {
         if (caller.Equals(_Button_Return))
         {
-            // Screen 12 is this profile screen. The exam button replaces it with screen 7.
-            ProcessControl.PushSceneButton(caller, 12);
+            // Return closes this profile screen. The exam button replaces it with the exam list.
+            ProcessControl.PushSceneButton(caller, (int)EnumScene.PlayerInfo);
         }
         else if(caller.Equals(_Button_Exam))
         {
-            ProcessControl.PopSceneButton_RemoveCur(caller, 12, 7);
+            ProcessControl.PopSceneButton_RemoveCur(caller, (int)EnumScene.PlayerInfo, (int)EnumScene.SubjectList_Exam);
         }
     }
 }

@@ -55,7 +55,7 @@ public class Code_PopUp_0 : MonoBehaviour
     }
     public void OnCreate(iGUIButton caller)
     {
-        // Goes on to screen 11 and hands over the warning container to be closed.
-        ProcessControl.PopSceneButton(caller, 11, iGUICode_MainScene.getInstance().popup_createwarn_container);
+        // Goes on to the create-player screen and hands over the warning container to be closed.
+        ProcessControl.PopSceneButton(caller, (int)EnumScene.CreateSelfScene, iGUICode_MainScene.getInstance().popup_createwarn_container);
     }
 }

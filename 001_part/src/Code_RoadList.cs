@@ -139,7 +139,7 @@ public class Code_RoadList : MonoBehaviour
     // 返回程序
     private void OnReturn(iGUIButton caller)
     {
-        ProcessControl.PushSceneButton(caller, 14);
+        ProcessControl.PushSceneButton(caller, (int)EnumScene.RoadList_Prat);
     }
     private void OnRoad(iGUIButton caller)
     {
@@ -160,10 +160,10 @@ public class Code_RoadList : MonoBehaviour
             return;
         }
 
-        // Both flags must be set before screen 15 opens, because the explain screen reads them.
+        // Both flags must be set before the explain screen opens, because it reads them.
         GameConfig.nIsRoad = true;
         GameConfig.nRoadIndex = buttonIndex;
-        ProcessControl.PopSceneButton(caller, 15);
+        ProcessControl.PopSceneButton(caller, (int)EnumScene.Explain);
     }
 
     ///---------------------------按钮函数-------------------------------------

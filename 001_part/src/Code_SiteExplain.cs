@@ -65,7 +65,7 @@ public class Code_SiteExplain : MonoBehaviour
         {
             initLayer();
         }
-        iGUICode_MainScene.getInstance().SetCurScene(15);
+        iGUICode_MainScene.getInstance().SetCurScene((int)EnumScene.Explain);
         // Read again on every enable so the text follows the course picked most recently.
         m_ExplainText = LanguageText.curExplainString;
         m_ExplainImagePath = LanguageText.curExplainImagePath;
@@ -152,7 +152,7 @@ public class Code_SiteExplain : MonoBehaviour
     // 返回上个界面
     private void OnReturn(iGUIButton caller)
     {
-        ProcessControl.PushSceneButton(caller, 15);
+        ProcessControl.PushSceneButton(caller, (int)EnumScene.Explain);
     }
 
     // Button

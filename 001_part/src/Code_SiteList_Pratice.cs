@@ -74,7 +74,7 @@ public class Code_SiteList_Pratice : MonoBehaviour
     // 返回标准界面
     public void OnReturn(iGUIButton caller)
     {
-        ProcessControl.PushSceneButton(caller, 8);
+        ProcessControl.PushSceneButton(caller, (int)EnumScene.SitesList_Prat);
     }
 
     // 点击关卡
@@ -100,6 +100,6 @@ public class Code_SiteList_Pratice : MonoBehaviour
         // parking arrays.
         GameConfig.nIsRoad = false;
         GameConfig.nParkingIndex = buttonIndex;
-        ProcessControl.PopSceneButton(caller, 15);
+        ProcessControl.PopSceneButton(caller, (int)EnumScene.Explain);
     }
 }

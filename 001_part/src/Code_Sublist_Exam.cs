@@ -68,7 +68,7 @@ public class Code_Sublist_Exam : MonoBehaviour {
 	/// passed. Earlier stages get a pass badge and later stages are greyed out.
 	/// </summary>
 	public void InitLayer(){
-		iGUICode_MainScene.getInstance().SetCurScene(7);
+		iGUICode_MainScene.getInstance().SetCurScene((int)EnumScene.SubjectList_Exam);
 		PlayerData data = PlayerSave.getInstance().getPlayerData();
 		m_PlayerInfo_Lable_Name.label.text = data.nName;
 		Code_Tools.setImage(m_PlayerInfo_Button_Head,data.nImage,data.nImage);

@@ -97,7 +97,7 @@ public class Code_Sublist_Exam0: MonoBehaviour {
 	public void enableLayer()
 	{ 
 		_ScrollView.setScrollPosition(new Vector2(0.0f,0.0f));
-		iGUICode_MainScene.getInstance().SetCurScene(7);
+		iGUICode_MainScene.getInstance().SetCurScene((int)EnumScene.SubjectList_Exam);
 		m_PlayerData = PlayerSave.getInstance().getPlayerData();
 		
 		m_PlayerInfo_Lable_Name.label.text = m_PlayerData.nName;
@@ -207,7 +207,7 @@ public class Code_Sublist_Exam0: MonoBehaviour {
 		}
 		else if(caller.Equals(m_PlayerInfo_Button_Head))
 		{
-			ProcessControl.PopSceneButton(caller,12);
+			ProcessControl.PopSceneButton(caller,(int)EnumScene.PlayerInfo);
 			return ;
 		}
 		// If no button matches, nIndex stays 0 and the written exam opens.
@@ -237,14 +237,14 @@ public class Code_Sublist_Exam0: MonoBehaviour {
 			{
 				GameConfig.nParkingIndex = 9;
 			}
-			ProcessControl.PopSceneButton(caller,15);
+			ProcessControl.PopSceneButton(caller,(int)EnumScene.Explain);
 		}
 		else
 		{
 			GameConfig.nIsRoad = true;
 			// Cells 10 and above map to road index 0 upward.
 			GameConfig.nRoadIndex = nIndex - 10;
-			ProcessControl.PopSceneButton(caller,15);
+			ProcessControl.PopSceneButton(caller,(int)EnumScene.Explain);
 		}
 
 	}
@@ -284,6 +284,6 @@ private void setWritten()
 	images[2].ignoreClicks = true;
 }	
 	private void OnReturn(iGUIButton caller){
-		ProcessControl.PushSceneButton(caller,7);
+		ProcessControl.PushSceneButton(caller,(int)EnumScene.SubjectList_Exam);
 	}
 }

@@ -36,18 +36,18 @@ public class Code_Sublist_Pratice : MonoBehaviour {
 	}
 	private void OnReturn(iGUIButton caller){
 		
-		// Return pushes scene 6, while the subject buttons pop scenes 10, 8 and 14.
-		ProcessControl.PushSceneButton(caller,6);
+		// Return closes this screen, while the subject buttons open the written, site and road lists.
+		ProcessControl.PushSceneButton(caller,(int)EnumScene.SubjectList_Prat);
 	}
 	private void OnWritten(iGUIButton caller){
-		ProcessControl.PopSceneButton(caller,10);
+		ProcessControl.PopSceneButton(caller,(int)EnumScene.WrittenListScene);
 	}
 
 	private void OnSite(iGUIButton caller){
-		ProcessControl.PopSceneButton(caller,8);
+		ProcessControl.PopSceneButton(caller,(int)EnumScene.SitesList_Prat);
 	}
 	private void OnRoad(iGUIButton caller){
-		ProcessControl.PopSceneButton(caller,14);
+		ProcessControl.PopSceneButton(caller,(int)EnumScene.RoadList_Prat);
 	}
 	private void OnFreePractice(iGUIButton caller){
 		// Free practice loads its scene by a string name instead of through SceneName.

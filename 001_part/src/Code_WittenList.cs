@@ -63,7 +63,7 @@ public class Code_WittenList : MonoBehaviour {
 		}
 	}
 	public void InitLayer(){
-		iGUICode_MainScene.getInstance().SetCurScene(10);
+		iGUICode_MainScene.getInstance().SetCurScene((int)EnumScene.WrittenListScene);
 
 		// LoadFile(-1) is called on a new list each time, so the button states follow what is
 		// currently saved.
@@ -96,7 +96,7 @@ public class Code_WittenList : MonoBehaviour {
 		}
 	}
 	private void OnChapter(iGUIButton caller){
-		ProcessControl.PopSceneButton(caller,13);
+		ProcessControl.PopSceneButton(caller,(int)EnumScene.WrittenChapter);
 	}
 
 	/// <summary>
@@ -133,7 +133,7 @@ public class Code_WittenList : MonoBehaviour {
 		Code_Tools.LoadLevel(SceneName.nWrittrnScene_Exam);
 	}
 	private void OnReturn(iGUIButton caller){
-		ProcessControl.PushSceneButton(caller,10);
+		ProcessControl.PushSceneButton(caller,(int)EnumScene.WrittenListScene);
 	}
 	public void OnButton(iGUIButton caller){
 		if (caller.Equals(	_Button_Return))
