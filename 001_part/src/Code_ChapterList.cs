@@ -51,7 +51,7 @@ public class Code_ChapterList : MonoBehaviour
 		// The index passed is the button's position among the scroll view's children, counting
 		// from 0.
 		GameConfig.nWrittenChapterIndex = index;
-		GameConfig.nWrittenType = 0;
+		GameConfig.nWrittenType = (int)WrittenType.Written_Chapter;
 		
 		Code_Tools.LoadLevel(SceneName.nWrittrnScene, false);
 	}

@@ -100,7 +100,7 @@ public class Code_CreateSelf : MonoBehaviour {
 		m_Buttons[6] = _Button_12;
 		m_Buttons[7] = _Button_13;
 		
-		if(GameConfig.nLanguage!=0)
+		if(GameConfig.nLanguage!=(int)Language.Chinese)
 		{
 			_Lable_Warn.setEnabled(false);
 		}

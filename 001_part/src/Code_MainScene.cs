@@ -50,8 +50,8 @@ public class Code_MainScene : MonoBehaviour {
 		Code_Tools.setImage(_Image_Light1,"Common/background_light");
 		
 		
-		// Sharing buttons only show for language 0.
-		if(GameConfig.nLanguage == 0)
+		// Sharing buttons only show in Chinese.
+		if(GameConfig.nLanguage == (int)Language.Chinese)
 		{
 			_Button_Sina.setEnabled(true);
 			_Button_Tencent.setEnabled(true);

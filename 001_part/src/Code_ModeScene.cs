@@ -184,7 +184,7 @@ public class Code_ModeScene : MonoBehaviour {
 	}
 	
 	void OnControlTeach(){
-		GameConfig.nGameMode	= 0;
+		GameConfig.nGameMode	= (int)GameMode.Sduty;
 		Code_Tools.LoadLevel(SceneName.nStudy);
 	}
 	

@@ -77,7 +77,7 @@ public class Code_PlayerInfo : MonoBehaviour
         Code_Tools.setImage(_Button_Exam, "PlayerInfo/playerinfo_exam", "PlayerInfo/playerinfo_exam_pushed");
 
         // 非试用版微博开启
-        if (GameConfig.nLanguage == 0)
+        if (GameConfig.nLanguage == (int)Language.Chinese)
         {
             Code_Tools.setImage(_Button_Sina, "PopUp-1/sina_text_blue", "PopUp-1/sina_text_orange");
             Code_Tools.setImage(_Button_Tencent, "PopUp-1/tencent_text_blue", "PopUp-1/tencent_text_orange");
@@ -94,8 +94,8 @@ public class Code_PlayerInfo : MonoBehaviour
     {
         instance = this;
 
-        // Language 1 moves the name label and the two score containers to fit its own layout.
-        if (GameConfig.nLanguage == 1)
+        // English moves the name label and the two score containers to fit its own layout.
+        if (GameConfig.nLanguage == (int)Language.English)
         {
             m_Label_Name.setX(0.75f);
             _Container_Level.setX(0.06f);

@@ -17,8 +17,8 @@ public class Code_RoadList : MonoBehaviour
     // 总的关卡数
     public static int roadNum
     {
-        // Fixed at 14, which matches the 14 named cases in nameRoadImage.
-        get { return 14; }
+        // RoadingNum is 14, which matches the 14 named cases in nameRoadImage.
+        get { return (int)RoadingType.RoadingNum; }
     }
     
     // 是否进行了初始化
@@ -107,7 +107,7 @@ public class Code_RoadList : MonoBehaviour
             m_bInit = false;
 
             // 设置 日文关卡页面
-            if (GameConfig.nLanguage == 1)
+            if (GameConfig.nLanguage == (int)Language.English)
             {
                 for (int index = 0; index < m_Buttons.Length; index++)
                 {

@@ -73,7 +73,7 @@ public class Code_SiteExplain : MonoBehaviour
         _ScorllView.setScrollPosition(new Vector2(0, 0));
         float offsetY = 20.0f;
         // 停车关卡示意图
-        if (GameConfig.nIsRoad == false && GameConfig.nParkingIndex == 8)
+        if (GameConfig.nIsRoad == false && GameConfig.nParkingIndex == (int)ParkingType.Reverse)
         {
             Code_Tools.setImage(_Image, "Sites/parkingdemo3");
             offsetY += _Image.positionAndSize.height + _Image.positionAndSize.y;
@@ -124,9 +124,9 @@ public class Code_SiteExplain : MonoBehaviour
 
     public void OnContinue()
     {
-        // Mode 1 plays the course; OnLession uses mode 2 for the demo. Either way the scene comes
+        // Game mode plays the course; OnLession uses Demo mode. Either way the scene comes
         // from the index saved by the list screen.
-        GameConfig.nGameMode = 1;
+        GameConfig.nGameMode = (int)GameMode.Game;
         if (GameConfig.nIsRoad)
         {
             Code_Tools.LoadLevel(SceneName.nRoadLevelName[GameConfig.nRoadIndex], false);
@@ -138,7 +138,7 @@ public class Code_SiteExplain : MonoBehaviour
     }
     public void OnLession()
     {
-        GameConfig.nGameMode = 2;
+        GameConfig.nGameMode = (int)GameMode.Demo;
         if (GameConfig.nIsRoad)
         {
             Code_Tools.LoadLevel(SceneName.nRoadDemoName[GameConfig.nRoadIndex], false);

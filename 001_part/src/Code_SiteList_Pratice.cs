@@ -41,7 +41,7 @@ public class Code_SiteList_Pratice : MonoBehaviour
     void Start()
     {
         // 设置 日文关卡页面
-        if (GameConfig.nLanguage == 1)
+        if (GameConfig.nLanguage == (int)Language.English)
         {
             for (int index = 0; index < m_Buttons.Length; index++)
             {
@@ -52,7 +52,7 @@ public class Code_SiteList_Pratice : MonoBehaviour
                 nTemp_Rect.height = 0.07f;
                 m_Buttons[index].setPositionAndSize(nTemp_Rect);
             }
-            // The one-column layout for language 1 needs a scroll area twice the view height.
+            // The one-column layout for English needs a scroll area twice the view height.
             _ScrollView.setAreaHeight(2);
             _ScrollView.setWidth(0.95f);
         }

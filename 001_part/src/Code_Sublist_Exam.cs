@@ -212,11 +212,11 @@ public class Code_Sublist_Exam : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Written type 6 opens the exam scene in exam mode. Type 5 in Code_WittenList opens the same
-	/// scene as a self-test.
+	/// Written_Exam opens the exam scene in exam mode. Written_Detection in Code_WittenList opens the
+	/// same scene as a self-test.
 	/// </summary>
 	public void OnWritten(){
-		GameConfig.nWrittenType = 6;
+		GameConfig.nWrittenType = (int)WrittenType.Written_Exam;
 		Code_Tools.LoadLevel(SceneName.nWrittrnScene_Exam);
 	}
 

@@ -224,18 +224,18 @@ public class Code_Sublist_Exam0: MonoBehaviour {
 		GameConfig.nIsExam = true;
 		if (0 == nIndex)
 		{
-			GameConfig.nWrittenType = 6;
+			GameConfig.nWrittenType = (int)WrittenType.Written_Exam;
 			Code_Tools.LoadLevel(SceneName.nWrittrnScene_Exam);
 		}
 		else if ( nIndex < 10)
 		{
 			GameConfig.nIsRoad = false;
-			// Cells 1 to 9 map to parking index 0 to 8, except that 8 is sent to 9, so parking
-			// index 8 is never used here.
+			// Cells 1 to 9 map to parking index 0 to 8, except that Reverse (8) is sent to CakeRoad
+			// (9), so Reverse is never used here.
 			GameConfig.nParkingIndex = nIndex -1 ; 
-			if (GameConfig.nParkingIndex == 8)
+			if (GameConfig.nParkingIndex == (int)ParkingType.Reverse)
 			{
-				GameConfig.nParkingIndex = 9;
+				GameConfig.nParkingIndex = (int)ParkingType.CakeRoad;
 			}
 			ProcessControl.PopSceneButton(caller,(int)EnumScene.Explain);
 		}

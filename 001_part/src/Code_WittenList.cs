@@ -49,10 +49,10 @@ public class Code_WittenList : MonoBehaviour {
 		// one.
 		GameConfig.nWrittenType = 0;
 		instance = this;
-		// For language 1, each button shifts up into the slot of the one above it and Chapter is
+		// For English, each button shifts up into the slot of the one above it and Chapter is
 		// hidden. The copies run top-down from Self, so every slot is read before it is
 		// overwritten.
-		if (GameConfig.nLanguage == 1)
+		if (GameConfig.nLanguage == (int)Language.English)
 		{
             _Button_Self.setPositionAndSize(m_Button_Fav.positionAndSize);
             m_Button_Fav.setPositionAndSize(m_Button_Error.positionAndSize);
@@ -100,16 +100,15 @@ public class Code_WittenList : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Written types used here are 1 for sequential, 2 for random, 3 for mistakes, 4 for favourites
-	/// and 5 for self-test.
+	/// The handlers below set the written type (WrittenType) the written scene runs in.
 	/// </summary>
 	private void OnSequence(){
-		GameConfig.nWrittenType  = 1;
+		GameConfig.nWrittenType  = (int)WrittenType.Written_Sequence;
 		Code_Tools.LoadLevel(SceneName.nWrittrnScene);
 	}
 	
 	private void OnRandom(){
-		GameConfig.nWrittenType = 2;
+		GameConfig.nWrittenType = (int)WrittenType.Written_Random;
 		Code_Tools.LoadLevel(SceneName.nWrittrnScene);
 	}
 	private void OnError(){
@@ -117,7 +116,7 @@ public class Code_WittenList : MonoBehaviour {
 		{
 			return ;
 		}
-		GameConfig.nWrittenType = 3;
+		GameConfig.nWrittenType = (int)WrittenType.Written_Error;
 		Code_Tools.LoadLevel(SceneName.nWrittrnScene);
 	}
 	private void OnFav(){
@@ -125,11 +124,11 @@ public class Code_WittenList : MonoBehaviour {
 		{
 			return ;
 		}
-		GameConfig.nWrittenType = 4;
+		GameConfig.nWrittenType = (int)WrittenType.Written_Fav;
 		Code_Tools.LoadLevel(SceneName.nWrittrnScene);
 	}
 	private void OnDetection(){
-		GameConfig.nWrittenType = 5;
+		GameConfig.nWrittenType = (int)WrittenType.Written_Detection;
 		Code_Tools.LoadLevel(SceneName.nWrittrnScene_Exam);
 	}
 	private void OnReturn(iGUIButton caller){
