@@ -21,9 +21,9 @@ public class TopicDanalysis : MonoBehaviour {
         {
             return topicData;
         }
-        topicData.nIndex = getValue(topicData.nIndex, strArr[index++].ToString());
+        topicData.nIndex = getValue(topicData.nIndex, strArr[index++]);
 
-        string topic = getValue(topicData.nTopic, strArr[index++].ToString());
+        string topic = getValue(topicData.nTopic, strArr[index++]);
         // A trailing parenthesised suffix is cut from the question, e.g. "Stop here?(3)" becomes
         // "Stop here?". Only the last "(" counts.
         if (topic.EndsWith(")") && topic.Contains("("))
@@ -33,14 +33,14 @@ public class TopicDanalysis : MonoBehaviour {
         }
         topicData.nTopic = topic;
 
-        topicData.nImagePath = getValue(topicData.nImagePath, strArr[index++].ToString());
-        topicData.nAnswer0 = getValue(topicData.nAnswer0, strArr[index++].ToString());
-        topicData.nAnswer1 = getValue(topicData.nAnswer1, strArr[index++].ToString());
-        topicData.nAnswer2 = getValue(topicData.nAnswer2, strArr[index++].ToString());
-        topicData.nAnswer3 = getValue(topicData.nAnswer3, strArr[index++].ToString());
+        topicData.nImagePath = getValue(topicData.nImagePath, strArr[index++]);
+        topicData.nAnswer0 = getValue(topicData.nAnswer0, strArr[index++]);
+        topicData.nAnswer1 = getValue(topicData.nAnswer1, strArr[index++]);
+        topicData.nAnswer2 = getValue(topicData.nAnswer2, strArr[index++]);
+        topicData.nAnswer3 = getValue(topicData.nAnswer3, strArr[index++]);
         // The int overload uses Convert.ToInt32, so a non-numeric option count throws
         // FormatException.
-        topicData.nAnswerNum = getValue(topicData.nAnswerNum, strArr[index++].ToString());
+        topicData.nAnswerNum = getValue(topicData.nAnswerNum, strArr[index++]);
 
 
         // Prefixes the option letter only when missing, so parsing a record written by
@@ -66,7 +66,7 @@ public class TopicDanalysis : MonoBehaviour {
 
 
 
-        string answer = strArr[index++].ToString();
+        string answer = strArr[index++];
         string explain = strArr[index++];
         topicData.nExplain = getValue(topicData.nExplain, explain);
         //去掉无用的特殊字符
@@ -115,17 +115,17 @@ public class TopicDanalysis : MonoBehaviour {
             char c = answer[i];
             if (c <= '4' && c >= '1')
             {
-                int convert = (int)(c - '1');
+                int convert = c - '1';
                 topicData.nAnswerArray.Add(Convert.ToString(convert));
             }
             else if (c <= 'D' && c >= 'A')
             {
-                int convert = (int)(c - 'A');
+                int convert = c - 'A';
                 topicData.nAnswerArray.Add(Convert.ToString(convert));
             }
             else if (c <= 'd' && c >= 'a')
             {
-                int convert = (int)(c - 'a');
+                int convert = c - 'a';
                 topicData.nAnswerArray.Add(Convert.ToString(convert));
             }
         }

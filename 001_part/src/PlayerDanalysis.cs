@@ -32,7 +32,7 @@ public class PlayerDanalysis : MonoBehaviour
 		result.Add("name"				+ separator + data.nName);
 		// Country is written as an int, but ArrayToData has no case for it, so it is dropped on
 		// reload. The same holds for email, blog and birthDay.
-		result.Add("country"			+ separator + (int) data.nCountry);
+		result.Add("country"			+ separator + data.nCountry);
 		result.Add("image"				+ separator + data.nImage);
 		result.Add("email"				+ separator + data.nEMail);
 		result.Add("card"				+ separator + data.nICard);

@@ -104,7 +104,7 @@ public class WrittenPopUp : MonoBehaviour {
         int bfb = 100;
         // With no answers the rate shows 100%; otherwise it is truncated, e.g. 7 right and 2 wrong
         // gives 77%.
-        if (m_Count_Right + m_Count_Error != (int)0)
+        if (m_Count_Right + m_Count_Error != 0)
         {
             bfb = (int)(((float)m_Count_Right / (float)(m_Count_Error + m_Count_Right)) * 100);
         }
