@@ -67,8 +67,7 @@ public class TopicDanalysis : MonoBehaviour {
 
 
         string answer = strArr[index++];
-        string explain = strArr[index++];
-        topicData.nExplain = getValue(topicData.nExplain, explain);
+        topicData.nExplain = getValue(topicData.nExplain, strArr[index++]);
         //去掉无用的特殊字符
         if (topicData.nExplain.Length >= 1 && topicData.nExplain[topicData.nExplain.Length - 1] < ' ')
         {
@@ -164,7 +163,7 @@ public class TopicDanalysis : MonoBehaviour {
             Debug.Log("answer = " + answer);
         }
 
-        string info = Convert.ToString(data.nIndex) +
+        return Convert.ToString(data.nIndex) +
             separator +
             data.nTopic +
             separator +
@@ -183,8 +182,6 @@ public class TopicDanalysis : MonoBehaviour {
             answer +
             separator +
             data.nExplain;
-
-        return info;
     }
     static public void printTpoic(TopicData data)
     {

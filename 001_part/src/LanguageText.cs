@@ -124,9 +124,7 @@ public class LanguageText : MonoBehaviour
 		get
 		{
 			// Every parking type currently returns null, so callers always get no image path.
-			ParkingType ptype = (ParkingType) GameConfig.nParkingIndex;
-			
-			switch (ptype)
+			switch ((ParkingType) GameConfig.nParkingIndex)
 			{
 			case ParkingType.Reverse:
 				return null;

@@ -62,8 +62,7 @@ using System.Collections;
 
 		name = Code_Tools.fullPath(name);
 		TextAsset textset = Resources.Load(name, typeof(TextAsset)) as TextAsset;
-		string all = textset.text;
-		string[] lines = all.Split('\n');
+		string[] lines = textset.text.Split('\n');
 		if(lines.Length < 0)
 		{
 			return new ArrayList();

@@ -16,8 +16,7 @@ public class TopicError : Topics {
             
             // Returns a copy of the list as loaded, so later adds and removes through m_TempArray
             // do not show here until LoadFile runs again.
-            ArrayList ar = new ArrayList(m_TopicArray);
-            return ar;
+            return new ArrayList(m_TopicArray);
         }
 
     }

@@ -17,8 +17,7 @@ public class TopicFav : Topics
         {
             // Returns a copy of the list as loaded, which does not reflect edits made since
             // LoadFile.
-            ArrayList ar = new ArrayList(m_TopicArray);
-            return ar;
+            return new ArrayList(m_TopicArray);
         }
 
     }

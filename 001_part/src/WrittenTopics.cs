@@ -187,8 +187,7 @@ public class WrittenTopics : MonoBehaviour
 	
 	public TopicData dataByIndex(int index)
 	{
-		TopicData topic = (TopicData)m_ArrayTopic[index];
-		return topic;
+		return (TopicData)m_ArrayTopic[index];
 	}
 	
 	public TopicData curData()

@@ -181,10 +181,9 @@ public class iGUICode_ReverseParkingDemo : MonoBehaviour
 
     public void checkboxGroup1_ValueChange(iGUICheckboxGroup caller)
     {
-        int n = caller.selectedIndex;
         // The selected index is sent on unchanged as the view number, so the checkbox order must
         // match the order the view switcher expects.
-        m_ChangeViewBotton.SendMessage("changeView", n);
+        m_ChangeViewBotton.SendMessage("changeView", caller.selectedIndex);
     }
 
 
