@@ -191,8 +191,8 @@ public class TopicDanalysis : MonoBehaviour {
             answer += (string)data.nAnswerArray[i];
         }
 
-        string temp = string.Empty;
-        temp = "索引：" + data.nIndex +
+        string info = string.Empty;
+        info = "索引：" + data.nIndex +
               "\n问题:" + data.nTopic +
               "\n图片:" + data.nImage +
               "\n路径" + data.nImagePath +
@@ -203,7 +203,7 @@ public class TopicDanalysis : MonoBehaviour {
               "\n答案数:" + data.nAnswerNum +
               "\n正确答案:" + answer +
               "\n解释:" + data.nExplain;
-        Debug.Log(temp);
+        Debug.Log(info);
     }
 
     /// 封装

@@ -14,15 +14,15 @@ public class ParkingTriggerList_New : MonoBehaviour {
 		{
 			// Each child name must begin with its number: one digit then "-", or two digits.
 			// "1-Cube" gives 1 and "12Cube" gives 12. Shorter or non-numeric names throw.
-			string str = gameObject.transform.GetChild(i).name.Substring(0,2);
+			string prefix = gameObject.transform.GetChild(i).name.Substring(0,2);
 			int index;
-			if(str.EndsWith("-"))
+			if(prefix.EndsWith("-"))
 			{
-				index = System.Convert.ToInt32(str.Substring(0,1));
+				index = System.Convert.ToInt32(prefix.Substring(0,1));
 			}
 			else
 			{
-				index = System.Convert.ToInt32(str);
+				index = System.Convert.ToInt32(prefix);
 			}
 			if(m_TagArray.Count==0)
 			{
@@ -30,31 +30,31 @@ public class ParkingTriggerList_New : MonoBehaviour {
 			}
 			else
 			{
-				bool bSuccess = true;
+				bool bAppend = true;
 				for(int j=0;j<m_TagArray.Count;j++)
 				{
-					string strTmp =((Transform)m_TagArray[j]).name.Substring(0,2);
-					int indexTemp;
-					if(strTmp.EndsWith("-"))
+					string listedPrefix =((Transform)m_TagArray[j]).name.Substring(0,2);
+					int listedIndex;
+					if(listedPrefix.EndsWith("-"))
 					{
-						indexTemp = System.Convert.ToInt32(strTmp.Substring(0,1));
+						listedIndex = System.Convert.ToInt32(listedPrefix.Substring(0,1));
 					}
 					else
 					{
-						indexTemp = System.Convert.ToInt32(strTmp);
+						listedIndex = System.Convert.ToInt32(listedPrefix);
 					}
 
 					// Inserts before the first entry with a larger number, so equal numbers keep
 					// their child order.
-					if(indexTemp>index)
+					if(listedIndex>index)
 					{
 						m_TagArray.Insert(j,gameObject.transform.GetChild(i));
-						bSuccess = false;
+						bAppend = false;
 						break;
 					}
 				}
 
-				if(bSuccess==true)
+				if(bAppend==true)
 				{
 					m_TagArray.Add(gameObject.transform.GetChild(i));
 				}

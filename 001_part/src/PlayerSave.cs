@@ -239,25 +239,25 @@ public class PlayerSave
 		
 		// The best stage is 0 to 3: the first of written, site and road not yet passed, or 3 if
 		// all are passed. Math.Max means it never decreases.
-		int types									= 0;
+		int stage									= 0;
 		if(!data.nInfoWritten.nPass)
 		{
-			types									= 0;	
+			stage									= 0;	
 		}
 		else if(!data.nInfoSite.nPass)
 		{
-			types									= 1;
+			stage									= 1;
 		}
 		else if(!data.nInfoRoad.nPass)
 		{
-			types									= 2;
+			stage									= 2;
 		}
 		else
 		{
-			types									= 3;
+			stage									= 3;
 		}
 		
-		data.nExamBest								= Math.Max (data.nExamBest, types);
+		data.nExamBest								= Math.Max (data.nExamBest, stage);
 		
 		// The file is deleted first because CreateFile appends; without this, old lines would pile
 		// up.
@@ -303,17 +303,17 @@ public class PlayerSave
 			return new ArrayList();
 		}
 		
-		string patientInfo							= null;
-		ArrayList pInfo								= new ArrayList();
+		string line									= null;
+		ArrayList lines								= new ArrayList();
 		
-		while((patientInfo = sr.ReadLine()) != null)
+		while((line = sr.ReadLine()) != null)
 		{
-			pInfo.Add(patientInfo);
+			lines.Add(line);
 		}
 		
 		sr											.Close();
 		sr											.Dispose();
-		return pInfo;
+		return lines;
 	}
 	
 	/// <summary>
@@ -330,14 +330,14 @@ public class PlayerSave
 	protected void CreateFile(string path, string name, string info)
 	{
 		StreamWriter sw;
-		FileInfo t									= new FileInfo(path + "//" + name);
-		if(!t.Exists)
+		FileInfo fileInfo							= new FileInfo(path + "//" + name);
+		if(!fileInfo.Exists)
 		{
-			sw										= t.CreateText();
+			sw										= fileInfo.CreateText();
 		}
 		else
 		{
-			sw										= t.AppendText();
+			sw										= fileInfo.AppendText();
 		}
 		sw											.WriteLine(info);
 		sw											.Close();

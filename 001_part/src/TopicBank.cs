@@ -91,10 +91,10 @@ using System.Collections;
 			ArrayList list = new ArrayList();
 			for(int i = 0; i < m_TopicArray.Count; i++)
 			{
-				ArrayList tmp = (ArrayList)m_TopicArray[i];
-				for(int j = 0; j < tmp.Count; j++)
+				ArrayList chapter = (ArrayList)m_TopicArray[i];
+				for(int j = 0; j < chapter.Count; j++)
 				{
-					list.Add(tmp[j]);
+					list.Add(chapter[j]);
 				}
 			}
 			return list;

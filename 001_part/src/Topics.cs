@@ -18,20 +18,20 @@ public class Topics : MonoBehaviour
     /// </summary>
     protected void CreateFile(string path, string name, string info)
     {
-        StreamWriter speech;
-        FileInfo file_speech = new FileInfo(path + "//" + name);
-        if (!file_speech.Exists)
+        StreamWriter writer;
+        FileInfo file = new FileInfo(path + "//" + name);
+        if (!file.Exists)
         {
-            speech = file_speech.CreateText();
+            writer = file.CreateText();
         }
         else
         {
-            speech = file_speech.AppendText();
+            writer = file.AppendText();
         }
 
-        speech.WriteLine(info);
-        speech.Close();
-        speech.Dispose();
+        writer.WriteLine(info);
+        writer.Close();
+        writer.Dispose();
     }
 
     protected void CreateFile(string path, string name, ArrayList info)
@@ -39,25 +39,25 @@ public class Topics : MonoBehaviour
         // Deleting first means the file is fully rewritten from the list; an empty list leaves an
         // empty file.
         DeleteFile(path, name);
-        StreamWriter speech;
-        FileInfo file_speech = new FileInfo(path + "//" + name);
-        if (!file_speech.Exists)
+        StreamWriter writer;
+        FileInfo file = new FileInfo(path + "//" + name);
+        if (!file.Exists)
         {
-            speech = file_speech.CreateText();
+            writer = file.CreateText();
         }
         else
         {
-            speech = file_speech.AppendText();
+            writer = file.AppendText();
         }
 
 
         for (int i = 0; i < info.Count; i++)
         {
-            speech.WriteLine(info[i].ToString());
+            writer.WriteLine(info[i].ToString());
         }
 
-        speech.Close();
-        speech.Dispose();
+        writer.Close();
+        writer.Dispose();
     }
 
     protected void DeleteFile(string path, string name)

@@ -101,15 +101,15 @@ public class WrittenPopUp : MonoBehaviour {
         _Lable_Right.label.text = System.Convert.ToString(m_Count_Right);
         _Lable_Error.label.text = System.Convert.ToString(m_Count_Error);
 
-        int bfb = 100;
+        int percent = 100;
         // With no answers the rate shows 100%; otherwise it is truncated, e.g. 7 right and 2 wrong
         // gives 77%.
         if (m_Count_Right + m_Count_Error != 0)
         {
-            bfb = (int)(((float)m_Count_Right / (float)(m_Count_Error + m_Count_Right)) * 100);
+            percent = (int)(((float)m_Count_Right / (float)(m_Count_Error + m_Count_Right)) * 100);
         }
 
-        _Lable_Per.label.text = System.Convert.ToString(bfb) + "%";
+        _Lable_Per.label.text = System.Convert.ToString(percent) + "%";
 
 
 

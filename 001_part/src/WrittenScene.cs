@@ -565,9 +565,9 @@ public class WrittenScene : MonoBehaviour
             bool isFind = false;
             for (int i = 0; i < data.nAnswerArray_Cur.Count; ++i)
             {
-                int a = Convert.ToInt32(data.nAnswerArray_Cur[i]);
+                int choice = Convert.ToInt32(data.nAnswerArray_Cur[i]);
 
-                if (a == index)
+                if (choice == index)
                 {
                     data.nAnswerArray_Cur.RemoveAt(i);
                     isFind = true;
@@ -989,7 +989,7 @@ public class WrittenScene : MonoBehaviour
         // topicY is the running top edge. Each element is placed at it, and topicY then moves down
         // by the element's height plus a 10 px gap.
         float topicY = topic.nIndex.rect.y;
-        float sub = 10f;
+        float gap = 10f;
         topic.nIndex.label.text = (index_topic + 1) + ".";
 
 
@@ -999,7 +999,7 @@ public class WrittenScene : MonoBehaviour
             topic.nTopic.label.text = data.nTopic;
             topic.nTopic.setY(topicY);
             topic.nTopic.collapseHeight();
-            topicY += topic.nTopic.rect.height + sub;
+            topicY += topic.nTopic.rect.height + gap;
 
             // show the image
             if (!data.nImage)
@@ -1042,7 +1042,7 @@ public class WrittenScene : MonoBehaviour
                     {
                         topic.nImage.setY(topicY);
                         topic.nImage.setWidth(m_DrawAnimation[index_container].getWidth(topic.nScrollView.rect.width - 20));
-                        topicY += topic.nImage.rect.height + sub;
+                        topicY += topic.nImage.rect.height + gap;
                     }
                 }
                 else
@@ -1067,11 +1067,11 @@ public class WrittenScene : MonoBehaviour
                         // Keeps the aspect ratio at the image's current height, capped at the
                         // scroll width minus 20. For example, a 400×300 texture at height 100
                         // gives a width of 133.3.
-                        float per = (float)(texture.width) / (float)texture.height;
-                        float width = Mathf.Min(per * topic.nImage.rect.height, topic.nScrollView.rect.width - 20);
+                        float aspect = (float)(texture.width) / (float)texture.height;
+                        float width = Mathf.Min(aspect * topic.nImage.rect.height, topic.nScrollView.rect.width - 20);
                         topic.nImage.setWidth(width);
                         topic.nImage.setY(topicY);
-                        topicY += topic.nImage.rect.height + sub;
+                        topicY += topic.nImage.rect.height + gap;
                     }
                 }
                 
@@ -1110,7 +1110,7 @@ public class WrittenScene : MonoBehaviour
 
                 // A row is as tall as the taller of its label and button, so wrapped answer text
                 // does not overlap the next row.
-                topicY += Math.Max(label.rect.height, button.rect.height) + sub;
+                topicY += Math.Max(label.rect.height, button.rect.height) + gap;
             }
 
             topic.nButtonSure.setEnabled(false);
@@ -1144,7 +1144,7 @@ public class WrittenScene : MonoBehaviour
 
                 topic.nRight.setY(topicY);
                 topic.nRight.collapseHeight();
-                topicY += topic.nRight.rect.height + sub;
+                topicY += topic.nRight.rect.height + gap;
             }
             else
             {
@@ -1180,7 +1180,7 @@ public class WrittenScene : MonoBehaviour
             topic.nTopic.label.text = data.nExplain;
             topic.nTopic.setY(topicY);
             topic.nTopic.collapseHeight();
-            topicY += topic.nTopic.rect.height + sub;
+            topicY += topic.nTopic.rect.height + gap;
 
             for (int i = 0; i < 4; ++i)
             {
@@ -1500,14 +1500,14 @@ public class WrittenScene : MonoBehaviour
             {
                 ContainerTopic topic = getContainerTopic(container);
 
-                Rect roundRect = container.rect;
+                Rect containerRect = container.rect;
                 for (int n = 0; n < 4; ++n)
                 {
                     // Button rects are relative to their container, so the container offset is
                     // added before the hit test.
                     Rect rect = topic.nButtons[n].rect;
-                    rect.x += roundRect.x;
-                    rect.y += roundRect.y;
+                    rect.x += containerRect.x;
+                    rect.y += containerRect.y;
 
                     if (isInRect(touchVec, rect))
                     {
