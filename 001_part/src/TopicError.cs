@@ -6,7 +6,7 @@ public class TopicError : Topics {
     {
         m_FolderFullName = Application.persistentDataPath;
         // Wrong-answer list file in persistent storage, one serialised question per line.
-        i = "TopicError14.txt";
+        m_TopicFileName = "TopicError14.txt";
     }
 
     public override ArrayList topicArray

@@ -8,7 +8,7 @@ public class TopicFav : Topics
     {
         m_FolderFullName = Application.persistentDataPath;
         // Bookmark list file in persistent storage, one serialised question per line.
-        i = "TopicFav14.txt";
+        m_TopicFileName = "TopicFav14.txt";
     }
 
     public override ArrayList topicArray

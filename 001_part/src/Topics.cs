@@ -9,7 +9,7 @@ using UnityEngine;
 public class Topics : MonoBehaviour
 {
     protected string m_FolderFullName;
-    protected string i;
+    protected string m_TopicFileName;
     public ArrayList m_TopicArray = new ArrayList();
     public ArrayList m_TempArray = new ArrayList();
 
@@ -69,7 +69,7 @@ public class Topics : MonoBehaviour
     {
 
         // The index argument is ignored.
-        m_TopicArray = LoadFile(this.m_FolderFullName, this.i);
+        m_TopicArray = LoadFile(this.m_FolderFullName, this.m_TopicFileName);
         this.m_TempArray = new ArrayList(m_TopicArray);
     }
 
@@ -113,7 +113,7 @@ public class Topics : MonoBehaviour
         }
     }
 
-    public bool Contains(object obj)
+    public bool Contains(object topic)
     {
         if (m_TempArray == null)
         {
@@ -121,7 +121,7 @@ public class Topics : MonoBehaviour
         }
         // Matching is by exact string, so the same question serialised differently counts as a
         // different entry.
-        return m_TempArray.Contains(obj);
+        return m_TempArray.Contains(topic);
     }
 
     public void addTopic(string str)
@@ -132,7 +132,7 @@ public class Topics : MonoBehaviour
         }
         m_TempArray.Add(str);
         // Writes to the persistent path directly, not to m_FolderFullName.
-        CreateFile(Application.persistentDataPath, i, str);
+        CreateFile(Application.persistentDataPath, m_TopicFileName, str);
     }
 
     public void removeTopic(string str)
@@ -143,7 +143,7 @@ public class Topics : MonoBehaviour
         }
         m_TempArray.Remove(str);
         // A removal rewrites the whole file from m_TempArray.
-        CreateFile(Application.persistentDataPath, i, m_TempArray);
+        CreateFile(Application.persistentDataPath, m_TopicFileName, m_TempArray);
     }
 
     virtual public int Count()
