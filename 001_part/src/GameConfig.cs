@@ -6,7 +6,7 @@ using UnityEngine;
 public class GameConfig
 {
 	// 0 Chinese, 1 English (Language), from the system language.
-	public static int	nLanguage				= Application.systemLanguage == SystemLanguage.Chinese ? 0 : 1;
+	public static int	nLanguage				= Application.systemLanguage == SystemLanguage.Chinese ? (int)Language.Chinese : (int)Language.English;
 	// WrittenType
 	public static int	nWrittenType			= 0;
 	public static int	nWrittenChapterIndex	= 0;

@@ -132,7 +132,7 @@ public class TopicDanalysis : MonoBehaviour {
 
         // The single/multi label is only appended for language 0, so serialising that question
         // writes the label into the text.
-        if (GameConfig.nLanguage == 0)
+        if (GameConfig.nLanguage == (int)Language.Chinese)
         {
             topic = topicData.nTopic;
             if (topicData.nAnswerArray.Count <= 1)

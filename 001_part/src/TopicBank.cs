@@ -21,7 +21,7 @@ using System.Collections;
 	public override void LoadFile(int index = -1)
 	{
 		// Language 1 forces a single chapter by overwriting the shared config value.
-		if (GameConfig.nLanguage == 1)
+		if (GameConfig.nLanguage == (int)Language.English)
 		{
 			GameConfig.nWrittenChapterNum = 1;
 		}

@@ -74,7 +74,7 @@ public class WrittenPopUp : MonoBehaviour {
 
         // Written types 5 and 6 hide the score counts and show the list and submit buttons; all
         // other types do the reverse.
-        if (GameConfig.nWrittenType == 6 || GameConfig.nWrittenType == 5)
+        if (GameConfig.nWrittenType == (int)WrittenType.Written_Exam || GameConfig.nWrittenType == (int)WrittenType.Written_Detection)
         {
             _Container_Count.setEnabled(false);
             _Button_List.setEnabled(true);

@@ -240,7 +240,7 @@ public class WrittenScene : MonoBehaviour
     private void setButtonEnabled()
     {
         // 5是自我练习模式，6是强化训练模式
-        if (GameConfig.nWrittenType == 6 || GameConfig.nWrittenType == 5)
+        if (GameConfig.nWrittenType == (int)WrittenType.Written_Exam || GameConfig.nWrittenType == (int)WrittenType.Written_Detection)
         {
             _Button_Explain.setEnabled(false);
             _Button_Fav.setEnabled(false);
@@ -431,7 +431,7 @@ public class WrittenScene : MonoBehaviour
 
                 // Only in mode 3 does a correct answer remove the topic from the error list. A
                 // wrong answer adds it in every mode.
-                if (GameConfig.nWrittenType == 3)
+                if (GameConfig.nWrittenType == (int)WrittenType.Written_Error)
                 {
                     WrittenTopics.getInstance.removeError();
                 }
@@ -599,7 +599,7 @@ public class WrittenScene : MonoBehaviour
         }
 
         // like a exam
-        if (GameConfig.nWrittenType == 5 || GameConfig.nWrittenType == 6)
+        if (GameConfig.nWrittenType == (int)WrittenType.Written_Detection || GameConfig.nWrittenType == (int)WrittenType.Written_Exam)
         {
             return;
         }
@@ -1309,7 +1309,7 @@ public class WrittenScene : MonoBehaviour
         // submitted.
         m_ExplainType = type;
 
-        if ((GameConfig.nWrittenType == 5 || GameConfig.nWrittenType == 6) && m_ExplainType == ExplainType.TYPE_NULL)
+        if ((GameConfig.nWrittenType == (int)WrittenType.Written_Detection || GameConfig.nWrittenType == (int)WrittenType.Written_Exam) && m_ExplainType == ExplainType.TYPE_NULL)
         {
             _Button_Explain.setEnabled(false);
             return;

@@ -367,7 +367,7 @@ public class WrittenTables : MonoBehaviour
 		_Image_Score.setEnabled(false);
 		
 		// Player info is shown only for types 5 and 6, and only when a saved player exists.
-		if(GameConfig.nWrittenType == 5 || GameConfig.nWrittenType == 6)
+		if(GameConfig.nWrittenType == (int)WrittenType.Written_Detection || GameConfig.nWrittenType == (int)WrittenType.Written_Exam)
 		{
 			if(PlayerSave.getInstance().playerCount == 0)
 			{
@@ -430,7 +430,7 @@ public class WrittenTables : MonoBehaviour
 			
 			// Type 6 records the pass and the best score for the saved player. A score below 90 is
 			// saved only when the player has no previous pass.
-			if(GameConfig.nWrittenType == 6)
+			if(GameConfig.nWrittenType == (int)WrittenType.Written_Exam)
 			{
 				PlayerData player = PlayerSave.getInstance().getPlayerData();
 				if(m_Score < 90)

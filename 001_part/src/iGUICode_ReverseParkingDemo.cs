@@ -58,7 +58,7 @@ public class iGUICode_ReverseParkingDemo : MonoBehaviour
         Code_Tools.setImage(_Button_Music, "Game/game_button_music_on", "Game/game_button_music_on");
         Code_Tools.setImage(_Button_Sound, "Game/game_button_sound_on", "Game/game_button_sound_on");
         Code_Tools.setImage(_Button_Continue, "Game/game_button_resure", true);
-        if (GameConfig.nLanguage == 1)
+        if (GameConfig.nLanguage == (int)Language.English)
         {
             Code_Tools.setImage(_Button_Restart, "TeachButton/teach_button_00", "TeachButton/teach_button_10");
         }

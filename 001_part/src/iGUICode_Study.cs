@@ -38,10 +38,10 @@ public class iGUICode_Study : MonoBehaviour
 		switch(m_TeachStep)
 		{
 		case TeachStep.Readly:		if(m_ScreentInput.getSteerInput() != 0) setTeachStep(TeachStep.TurnWheel); break;
-		case TeachStep.TurnWheel:	if(m_ScreentInput.getTargetGear() > 1) setTeachStep(TeachStep.ForwardGear); break;
+		case TeachStep.TurnWheel:	if(m_ScreentInput.getTargetGear() > (int)Gear.NULLGEAR) setTeachStep(TeachStep.ForwardGear); break;
 		case TeachStep.ForwardGear:	if(isDriving()) setTeachStep(TeachStep.ForwardMove); break;
 		case TeachStep.ForwardMove:	if(m_ScreentInput.getHandbrakeInput() > 0) setTeachStep(TeachStep.Stop); break;
-		case TeachStep.Stop:		if(m_ScreentInput.getTargetGear() == 0 && isDriving()) setTeachStep(TeachStep.FallBack); break;
+		case TeachStep.Stop:		if(m_ScreentInput.getTargetGear() == (int)Gear.GEAR_R && isDriving()) setTeachStep(TeachStep.FallBack); break;
 		}
 	}
 
