@@ -5,7 +5,7 @@ public class AddCarTigger : MonoBehaviour {
 	public SHIZILUSTATE state=SHIZILUSTATE.ZHIXING;
 	public bool isAddCarTigger=true;
 	public void  Start (){
-		playerCar=(GameObject)GameObject.Find("PlayerCar");
+		playerCar=GameObject.Find("PlayerCar");
 		if(isAddCarTigger){
 			CarTrigger caT=(CarTrigger)playerCar.AddComponent(typeof(CarTrigger));
 			switch(state){

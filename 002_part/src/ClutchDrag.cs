@@ -133,7 +133,7 @@ public class ClutchDrag : MonoBehaviour
       }
     }
     base.transform.localPosition = localPos;
-    float clutchValue = (float)(0F);
+    float clutchValue = 0F;
     // dragMin is -10, so the clutch value is 0 at the start position and 1 at the bottom; 5 units
     // down gives 0.5.
     clutchValue = (base.transform.localPosition.y - startPosition.y) * 1F / dragMin;

@@ -8,7 +8,7 @@ public class LeftTurnTrafficLight : MonoBehaviour
     {
         // Falls back to a scene lookup by name when not assigned in the inspector, so the object
         // must be named PlayerCar.
-        if (!(bool) playerCar) playerCar = GameObject.Find("PlayerCar").transform;
+        if (!playerCar) playerCar = GameObject.Find("PlayerCar").transform;
 
         Debug.Log("leftTurnTrafficLight start playerCar = " + playerCar);
 
@@ -22,12 +22,12 @@ public class LeftTurnTrafficLight : MonoBehaviour
         wheelRL = (Wheel) transform3.GetComponent(typeof(Wheel));
         var transform4 = playerCar.FindChild("Cardisplay/car_out/wheelRR");
         wheelRR = (Wheel) transform4.GetComponent(typeof(Wheel));
-        if (!(bool) targetEare)
+        if (!targetEare)
             targetEare = (ObjectTimesTriged) GameObject.Find("EndEare")
                 .GetComponent(typeof(ObjectTimesTriged));
 
         Debug.Log("leftTurnTrafficLight start targetEare = " + targetEare);
-        if (!(bool) mainControl)
+        if (!mainControl)
             mainControl = (MainControl) GameObject.Find("Main")
                 .GetComponent(typeof(MainControl));
 
