@@ -6,8 +6,7 @@ public class CenterLineTrigger : MonoBehaviour
 {
     public virtual void Start()
     {
-        var component = transform;
-        component.collider.isTrigger = true;
+        transform.collider.isTrigger = true;
     }
 
     public virtual void Update()

@@ -71,9 +71,7 @@ public class DoubleTap : MonoBehaviour
 	
 	public virtual void On_DoubleTap(Gesture gesture)
 	{
-		GameObject gameObj;
-		gameObj = GameObject.Find("changeView");
-		changeViewScript = ((ChangeView)(gameObj.GetComponent("ChangeView")));
+		changeViewScript = (ChangeView)GameObject.Find("changeView").GetComponent("ChangeView");
 		cameraPos = ChangeView.cameraPos;
 		iGUI.iGUIImage mapImg = null;
 		if(GameObject.Find("GUI_Game/BG_Map"))

@@ -76,16 +76,11 @@ public float moveMin =0.2f; //touch the plane value
 		canDraged = true;
 	}
 	public virtual void  On_DragStart ( Gesture gesture  ){
-		Vector3 position = cam.ScreenToWorldPoint(new Vector3(gesture.position.x, gesture.position.y, 5));
-		deltaPosition = position;
+		deltaPosition = cam.ScreenToWorldPoint(new Vector3(gesture.position.x, gesture.position.y, 5));
 
 	}
 	public virtual void  On_Drag ( Gesture gesture  ){
-		Vector3 position = new Vector3();
-		
-		position = cam.ScreenToWorldPoint(new Vector3(gesture.position.x, gesture.position.y,5));
-
-		getDirection(position);
+		getDirection(cam.ScreenToWorldPoint(new Vector3(gesture.position.x, gesture.position.y,5)));
 	
 	}
 	/// <summary>

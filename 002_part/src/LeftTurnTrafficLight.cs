@@ -14,14 +14,10 @@ public class LeftTurnTrafficLight : MonoBehaviour
 
         // Wheel paths are fixed; if the car hierarchy changes, FindChild returns null and the
         // GetComponent call throws here.
-        var transform = playerCar.FindChild("Cardisplay/car_out/wheelFR");
-        wheelFR = (Wheel) transform.GetComponent(typeof(Wheel));
-        var transform2 = playerCar.FindChild("Cardisplay/car_out/wheelFL");
-        wheelFL = (Wheel) transform2.GetComponent(typeof(Wheel));
-        var transform3 = playerCar.FindChild("Cardisplay/car_out/wheelRL");
-        wheelRL = (Wheel) transform3.GetComponent(typeof(Wheel));
-        var transform4 = playerCar.FindChild("Cardisplay/car_out/wheelRR");
-        wheelRR = (Wheel) transform4.GetComponent(typeof(Wheel));
+        wheelFR = (Wheel) playerCar.FindChild("Cardisplay/car_out/wheelFR").GetComponent(typeof(Wheel));
+        wheelFL = (Wheel) playerCar.FindChild("Cardisplay/car_out/wheelFL").GetComponent(typeof(Wheel));
+        wheelRL = (Wheel) playerCar.FindChild("Cardisplay/car_out/wheelRL").GetComponent(typeof(Wheel));
+        wheelRR = (Wheel) playerCar.FindChild("Cardisplay/car_out/wheelRR").GetComponent(typeof(Wheel));
         if (!targetEare)
             targetEare = (ObjectTimesTriged) GameObject.Find("EndEare")
                 .GetComponent(typeof(ObjectTimesTriged));
