@@ -171,24 +171,24 @@ public class CarDemoControl_TrafficLights : MonoBehaviour
 
     /// <summary>
     /// Signed yaw difference in degrees between the car body and the direction marker, measured in
-    /// the XZ plane. The sign comes from the 2D cross product: positive c makes the offset
+    /// the XZ plane. The sign comes from the 2D cross product: a positive cross makes the offset
     /// negative.
     /// </summary>
     public virtual float calcDirectionOffset(Transform waypoint)
     {
-        Vector3 vector1 = default(Vector3);
-        vector1 = centerofmass.InverseTransformDirection(Vector3.forward);
-        Vector3 vector2 = default(Vector3);
-        vector2 = directionMode.InverseTransformDirection(Vector3.forward);
-        var tempv3 = Vector2.zero;
-        tempv3.x = vector1.x;
-        tempv3.y = vector1.z;
-        var tempV2 = Vector2.zero;
-        tempV2.x = vector2.x;
-        tempV2.y = vector2.z;
-        float offset = Vector2.Angle(tempv3, tempV2);
-        float c = tempV2.x * tempv3.y - tempv3.x * tempV2.y;
-        if (c > 0)
+        Vector3 carDirection = default(Vector3);
+        carDirection = centerofmass.InverseTransformDirection(Vector3.forward);
+        Vector3 markerDirection = default(Vector3);
+        markerDirection = directionMode.InverseTransformDirection(Vector3.forward);
+        var carXZ = Vector2.zero;
+        carXZ.x = carDirection.x;
+        carXZ.y = carDirection.z;
+        var markerXZ = Vector2.zero;
+        markerXZ.x = markerDirection.x;
+        markerXZ.y = markerDirection.z;
+        float offset = Vector2.Angle(carXZ, markerXZ);
+        float cross = markerXZ.x * carXZ.y - carXZ.x * markerXZ.y;
+        if (cross > 0)
             offset = -offset;
         return offset;
     }

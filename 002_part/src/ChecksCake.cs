@@ -322,9 +322,9 @@ public class ChecksCake : MonoBehaviour {
 			// reports code 1 and skips levelUp.
 			for( var i = 0; i < cakeArray.length; i ++ )
 			{
-				var temp = cakeArray[i] as Transform;
-				var temp2 = (ObjectTrigger) temp.GetChild(0).GetComponent(typeof(ObjectTrigger));
-				if( !temp2.isTriged )
+				var cake = cakeArray[i] as Transform;
+				var cakeTrigger = (ObjectTrigger) cake.GetChild(0).GetComponent(typeof(ObjectTrigger));
+				if( !cakeTrigger.isTriged )
 				{
 					endForFoul(1);//蛋糕没有通过，没有成功
 					return ;

@@ -42,12 +42,12 @@ public class ClutchDrag : MonoBehaviour
 	startPosition = base.transform.localPosition;
     texColor = this.gameObject.renderer.material.color;
     // Without a PadelPole child, the pole texture is left as it is.
-    Transform playerStand = this.gameObject.transform.parent.FindChild(@"PadelPole");
-    if(!playerStand)
+    Transform padelPole = this.gameObject.transform.parent.FindChild(@"PadelPole");
+    if(!padelPole)
     {
       return;
     }
-    MeshRenderer mr = (MeshRenderer)playerStand.GetComponent(typeof(MeshRenderer));
+    MeshRenderer mr = (MeshRenderer)padelPole.GetComponent(typeof(MeshRenderer));
     Material[] mtls = mr.materials;
     string texturepath = ChangeControl.fullPath + @"Control/controlClutchNormal";
     Texture tex = (Texture)Resources.Load(texturepath);
@@ -97,17 +97,17 @@ public class ClutchDrag : MonoBehaviour
 
  public virtual void On_Drag(Gesture gesture)
   {
-    float tempSpeedUp;
+    float forwardSpeed;
     if(screenInput.getTargetGear() > 3)
     {
       // The warning fires only in a gear above 3, once the pedal has gone below where this drag
       // began, while forward speed is within ±0.05.
       if(!(nDragPosition >= base.transform.localPosition.y))
       {
-        tempSpeedUp = Vector3.Dot(playerCar.rigidbody.velocity, playerCar.transform.forward);
-        if(!(tempSpeedUp <= -0.05F))
+        forwardSpeed = Vector3.Dot(playerCar.rigidbody.velocity, playerCar.transform.forward);
+        if(!(forwardSpeed <= -0.05F))
         {
-          if(!(tempSpeedUp >= 0.05F))
+          if(!(forwardSpeed >= 0.05F))
           {
             GameObject.Find("GUI_Game").SendMessage("OnGameWarn", 3);
           }

@@ -12,9 +12,9 @@ public class FindTarget : MonoBehaviour
 	{
 		transform.LookAt (target);
 		// Clears the x angle of the look rotation to drop the tilt about x.
-		Vector3 lights = transform.localEulerAngles;
-		lights.x = 0;
-		transform.localEulerAngles = lights;
+		Vector3 angles = transform.localEulerAngles;
+		angles.x = 0;
+		transform.localEulerAngles = angles;
 	}
 
 	public virtual void Main ()

@@ -8,7 +8,7 @@ public class GearControl : MonoBehaviour {
 private Gears gears; //range from gear control
 private Camera cam; //control camera
 private Vector3 startPosition; //gear stick's start position
-private Vector3 deltaPosition; //world position where the drag started
+private Vector3 dragStartPosition; //world position where the drag started
 
 public ClutchDrag clutchdrag;
 /// <summary>
@@ -76,7 +76,7 @@ public float moveMin =0.2f; //touch the plane value
 		canDraged = true;
 	}
 	public virtual void  On_DragStart ( Gesture gesture  ){
-		deltaPosition = cam.ScreenToWorldPoint(new Vector3(gesture.position.x, gesture.position.y, 5));
+		dragStartPosition = cam.ScreenToWorldPoint(new Vector3(gesture.position.x, gesture.position.y, 5));
 
 	}
 	public virtual void  On_Drag ( Gesture gesture  ){
@@ -88,18 +88,18 @@ public float moveMin =0.2f; //touch the plane value
 	/// horizontal. Only vertical moves need the clutch, sideways lane changes do not.
 	/// </summary>
 	public virtual void  getDirection (Vector3 position  ){
-		Vector3 vector = new Vector3();
-		vector = position - deltaPosition;
+		Vector3 dragOffset = new Vector3();
+		dragOffset = position - dragStartPosition;
 				
 			// The offset is always from the drag start, so without this guard every later frame of
 			// the same drag would keep stepping.
 			if(!canDraged) return;
 				{
-				if(Mathf.Abs(vector.x) >= moveMin ||  Mathf.Abs(vector.y) >= moveMin)
+				if(Mathf.Abs(dragOffset.x) >= moveMin ||  Mathf.Abs(dragOffset.y) >= moveMin)
 				{
-						if(Mathf.Abs(vector.x) >= Mathf.Abs(vector.y))
+						if(Mathf.Abs(dragOffset.x) >= Mathf.Abs(dragOffset.y))
 						{
-							if(vector.x > 0)
+							if(dragOffset.x > 0)
 							{
 								moveGear(DIRECTION.RIGHT);
 							}
@@ -110,7 +110,7 @@ public float moveMin =0.2f; //touch the plane value
 						}
 						else
 						{
-							if(vector.y > 0)
+							if(dragOffset.y > 0)
 								{
 									if(clutchdrag.canChangeGear())//if hanging
 										moveGear(DIRECTION.UP);
@@ -280,58 +280,58 @@ public float moveMin =0.2f; //touch the plane value
   /// <summary>
   /// Clamps x to startPosition.x ± maxX; with maxX negative the first test uses the lower bound.
   /// </summary>
-  public virtual void  confineX (Vector3 temp  ){  //front end
-		if (transform.localPosition.x + temp.x > startPosition.x + maxX) {
+  public virtual void  confineX (Vector3 dragOffset  ){  //front end
+		if (transform.localPosition.x + dragOffset.x > startPosition.x + maxX) {
 			transform.localPosition = new Vector3(startPosition.x + maxX, transform.localPosition.y, transform.localPosition.z);
 
-		} else if (transform.localPosition.x + temp.x < startPosition.x - maxX) {
+		} else if (transform.localPosition.x + dragOffset.x < startPosition.x - maxX) {
 			transform.localPosition = new Vector3(startPosition.x - maxX, transform.localPosition.y, transform.localPosition.z);
 
 		} else {
-			transform.localPosition = new Vector3(transform.localPosition.x + temp.x, transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3(transform.localPosition.x + dragOffset.x, transform.localPosition.y, transform.localPosition.z);
 		}
   }
 
   /// <summary>
   /// Clamps x to within 0.5 of the given lane centre.
   /// </summary>
-  public virtual void  confx (Vector3 temp , float x  ){  //cross
-		if (transform.localPosition.x + temp.x < x - 0.5f) {
+  public virtual void  confx (Vector3 dragOffset , float x  ){  //cross
+		if (transform.localPosition.x + dragOffset.x < x - 0.5f) {
 			transform.localPosition = new Vector3(x - 0.5f, transform.localPosition.y, transform.localPosition.z);
-		} else if (transform.localPosition.x + temp.x > x + 0.5f) {
+		} else if (transform.localPosition.x + dragOffset.x > x + 0.5f) {
 			transform.localPosition = new Vector3(x + 0.5f, transform.localPosition.y, transform.localPosition.z);
 		} else {
-			transform.localPosition = new Vector3(transform.localPosition.x + temp.x, transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3(transform.localPosition.x + dragOffset.x, transform.localPosition.y, transform.localPosition.z);
 		}
   }
 
 
-  public virtual void  confineY (Vector3 temp , float position  ){  //the old table of gear
+  public virtual void  confineY (Vector3 dragOffset , float position  ){  //the old table of gear
 		if (transform.localPosition.y < startPosition.y + 0.5f) {  //position to put simulation
 			if (transform.localPosition.y > startPosition.y - 0.5f) {
-				if (transform.localPosition.x + temp.x < startPosition.x - maxX) {
+				if (transform.localPosition.x + dragOffset.x < startPosition.x - maxX) {
 					transform.localPosition = new Vector3(startPosition.x - maxX, transform.localPosition.y, transform.localPosition.z);
 
-				} else if (transform.localPosition.x + temp.x > startPosition.x + maxX) {
+				} else if (transform.localPosition.x + dragOffset.x > startPosition.x + maxX) {
 					transform.localPosition = new Vector3(startPosition.x + maxX, transform.localPosition.y, transform.localPosition.z);
 
 				} else {
-					transform.localPosition = new Vector3(transform.localPosition.x + temp.x, transform.localPosition.y, transform.localPosition.z);
+					transform.localPosition = new Vector3(transform.localPosition.x + dragOffset.x, transform.localPosition.y, transform.localPosition.z);
 				}
-				transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + temp.y, transform.localPosition.z);
+				transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + dragOffset.y, transform.localPosition.z);
 				return;
 			}
 		}
 		// Compares y against startPosition.z, mixing axes; keep this in mind before changing maxY.
-		if (transform.localPosition.y + temp.y > startPosition.z + maxY) {
+		if (transform.localPosition.y + dragOffset.y > startPosition.z + maxY) {
 			transform.localPosition = new Vector3(transform.localPosition.x, startPosition.z + maxY, transform.localPosition.z);
-			confx(temp , position);
-		} else if (transform.localPosition.y + temp.y < startPosition.z - maxY) {
+			confx(dragOffset , position);
+		} else if (transform.localPosition.y + dragOffset.y < startPosition.z - maxY) {
 			transform.localPosition = new Vector3(transform.localPosition.x, startPosition.z - maxY, transform.localPosition.z);
-			confx(temp , position);
+			confx(dragOffset , position);
 		} else {
-			transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + temp.y, transform.localPosition.z);
-			confx(temp , position);
+			transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + dragOffset.y, transform.localPosition.z);
+			confx(dragOffset , position);
 		}
   }
 
@@ -340,24 +340,24 @@ public float moveMin =0.2f; //touch the plane value
   /// Free-drag path, clamped by lane. getDirection does the stepping.
   /// </summary>
   public virtual void  dragGear ( Vector3 position  ){
-		Vector3 vector = new Vector3();
-		vector = position - deltaPosition;
+		Vector3 dragOffset = new Vector3();
+		dragOffset = position - dragStartPosition;
 			
 		if (transform.localPosition.x >= startPosition.x - 0.5f && transform.localPosition.x <= startPosition.x + 0.5f) { //beneath to put the position of gear
-			confineY(vector,startPosition.x);
+			confineY(dragOffset,startPosition.x);
 		} else if (transform.localPosition.x >= startPosition.x - maxX && transform.localPosition.x <= startPosition.x - (maxX - 1)) {
-			confineY(vector,startPosition.x - (maxX - 0.5f));
+			confineY(dragOffset,startPosition.x - (maxX - 0.5f));
 		} else if (transform.localPosition.x <= startPosition.x + maxX && transform.localPosition.x >= startPosition.x + (maxX - 1)) {
-			confineY(vector,startPosition.x + (maxX - 0.5f));
-		} else if (transform.localPosition.y + vector.y > startPosition.y + 0.5f) {
+			confineY(dragOffset,startPosition.x + (maxX - 0.5f));
+		} else if (transform.localPosition.y + dragOffset.y > startPosition.y + 0.5f) {
 			transform.localPosition = new Vector3(transform.localPosition.x, startPosition.y + 0.5f, transform.localPosition.z);
-			confineX(vector);
-		} else if (transform.localPosition.y + vector.y < startPosition.y - 0.5f) {
+			confineX(dragOffset);
+		} else if (transform.localPosition.y + dragOffset.y < startPosition.y - 0.5f) {
 			transform.localPosition = new Vector3(transform.localPosition.x, startPosition.y - 0.5f, transform.localPosition.z);
-			confineX(vector);
+			confineX(dragOffset);
 		} else {
-			transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + vector.y, transform.localPosition.z);
-			confineX(vector);
+			transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + dragOffset.y, transform.localPosition.z);
+			confineX(dragOffset);
 		}
   }
 
