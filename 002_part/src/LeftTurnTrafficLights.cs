@@ -6,24 +6,24 @@ public class LeftTurnTrafficLights : MonoBehaviour
 {
     public virtual void Start()
     {
-        if (!(bool) playerCar) playerCar = GameObject.Find("PlayerCar").transform;
+        if (!playerCar) playerCar = GameObject.Find("PlayerCar").transform;
         Debug.Log("playerCar = " + playerCar);
-        if (!(bool) endEare)
+        if (!endEare)
             endEare = (ObjectTimesTriged) GameObject.Find("EndEare")
                 .GetComponent(typeof(ObjectTimesTriged));
 
         Debug.Log("endEare = " + endEare);
-        if (!(bool) centerLine)
+        if (!centerLine)
             centerLine = (ObjectTrigger) GameObject.Find("Crossroads/CenterLine")
                 .GetComponent(typeof(ObjectTrigger));
 
         Debug.Log("centerLine = " + centerLine);
-        if (!(bool) pedestrianCrossing)
+        if (!pedestrianCrossing)
             pedestrianCrossing = (PedestrianCrossing) GameObject.Find("Crossroads/PedestrianCrossing")
                 .GetComponent(typeof(PedestrianCrossing));
 
         Debug.Log("pedestrianCrossing = " + pedestrianCrossing);
-        if (!(bool) lightState)
+        if (!lightState)
             lightState = (LightState) GameObject.Find("Crossroads/TrafficLight_1")
                 .GetComponent(typeof(LightState));
     }

@@ -6,9 +6,9 @@ public class LightChange : MonoBehaviour
 {
     public virtual void Start()
     {
-        if (!(bool) lights) lights = transform.FindChild("Trafficlight").transform;
+        if (!lights) lights = transform.FindChild("Trafficlight").transform;
         Debug.Log("lights = " + lights);
-        if (!(bool) leftLight) leftLight = transform.FindChild("LeftLight").transform;
+        if (!leftLight) leftLight = transform.FindChild("LeftLight").transform;
         Debug.Log("leftLight = " + leftLight);
         // Initial colour and interval come from the inspector state; a state other than RED or
         // GREEN leaves intervalTime at zero.

@@ -23,11 +23,11 @@ public class OverTake_Erea : MonoBehaviour {
 	public virtual void OnTriggerEnter  ( Collider  other   )
 		{
 		// Compares root names, so child colliders count as their car.
-		if((other.transform.root.name == (targetCar as Transform).name))
+		if((other.transform.root.name == targetCar.name))
 			{
 				return;
 			}
-		if((other.transform.root.name == (playerCar as Transform).name))
+		if((other.transform.root.name == playerCar.name))
 			{
 			}
 

@@ -98,12 +98,12 @@ public class c : MonoBehaviour
 		nPlayerCar.eulerAngles = eulerAngles;
 
 		// Only the scenes with route guidance have a CubeMark.
-		if ((bool)GameObject.Find("CubeMark"))
+		if (GameObject.Find("CubeMark"))
 			((MarkCube)GameObject.Find("CubeMark").GetComponentInChildren(typeof(MarkCube))).dataInitialization();
 		// The referee takes the new run's result from here on.
 		GameObject.Find("GUI_Game").SendMessage("GameReStart");
 		// The restart message is only sent when another object has been assigned.
-		if ((bool)otherTran)
+		if (otherTran)
 		{
 			otherTran.SendMessage("GameReStart");
 		}

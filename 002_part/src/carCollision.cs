@@ -12,7 +12,7 @@ public class carCollision : MonoBehaviour
     public void Start()
     {
         GameObject go = GameObject.Find("CubeMark");
-        if ((bool)go)
+        if (go)
             markCube = (MarkCube)go.GetComponent(typeof(MarkCube));
     }
 
