@@ -37,8 +37,7 @@ public class LightChange : MonoBehaviour
     {
         tt += Time.deltaTime;
         // Seconds left in the current phase, truncated; used only for the log line.
-        var num = (int) (intervalTime - tt);
-        Debug.Log("nn = " + num);
+        Debug.Log("nn = " + (int) (intervalTime - tt));
 
         if (lightState == LIGHTSTATE.RED)
         {

@@ -66,9 +66,7 @@ public class MarkCube : UnityEngine.MonoBehaviour
         // Demo mode still ends and suspends the game but reports no level pass.
         if (nIsDemo)
             return;
-        MainControl mainControl = null;
-        mainControl = (MainControl)UnityEngine.GameObject.Find("GUI_Game").GetComponent(typeof(MainControl));
-        mainControl.OnLevelUP();
+        ((MainControl)UnityEngine.GameObject.Find("GUI_Game").GetComponent(typeof(MainControl))).OnLevelUP();
         UnityEngine.Debug.Log("过关");
     }
 
@@ -84,9 +82,7 @@ public class MarkCube : UnityEngine.MonoBehaviour
 
         ++this.carCollision;
         nSuspend = true;//暂停游戏
-        MainControl mainControl = null;
-        mainControl = (MainControl)UnityEngine.GameObject.Find("GUI_Game").GetComponent(typeof(MainControl));
-        mainControl.OnCrash(index);
+        ((MainControl)UnityEngine.GameObject.Find("GUI_Game").GetComponent(typeof(MainControl))).OnCrash(index);
     }
 
     public virtual void dataInitialization()
@@ -100,10 +96,9 @@ public class MarkCube : UnityEngine.MonoBehaviour
         nParkingCube.reomwArrow();
         nIsInitial = false;
         UnityEngine.GameObject.Find("MycarArrow").transform.renderer.enabled = true;//打开箭头预制体渲染器
-        float n = nCarArrow;
         UnityEngine.Vector3 vector = UnityEngine.GameObject.Find("MycarArrow").transform.eulerAngles;
         // Only the y angle is restored from nCarArrow; x and z keep their current values.
-        vector.y = (n);
+        vector.y = nCarArrow;
         UnityEngine.GameObject.Find("MycarArrow").transform.eulerAngles = (vector);
 
     }

@@ -56,9 +56,7 @@ public class MetersAddAndSubtract : MonoBehaviour
             endPosition = rold.FindChild("EndPosition").transform;
         if (!mainControl)
             mainControl = (MainControl)GameObject.Find("GUI_Game").GetComponent(typeof(MainControl));
-        Transform tempT = null;
-        tempT = GameObject.Find("Main").transform;
-        screenInput = (ScreentInput)tempT.GetComponent(typeof(ScreentInput));
+        screenInput = (ScreentInput)GameObject.Find("Main").transform.GetComponent(typeof(ScreentInput));
         drivetrain = (Drivetrain)playerCar.GetComponent(typeof(Drivetrain));
         lastGear = drivetrain.gear;
         state = STATE.NULL;

@@ -15,8 +15,7 @@ public class ObjectTimesTriged : MonoBehaviour
 
     public virtual void Start()
     {
-        var component = transform;
-        component.collider.isTrigger = true;
+        transform.collider.isTrigger = true;
     }
 
     public virtual void Update()

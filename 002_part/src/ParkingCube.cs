@@ -239,9 +239,7 @@ public class ParkingCube : MonoBehaviour
     /// </summary>
     public float calcDistance()
     {
-        Transform myloc = null;
-        myloc = GameObject.Find((string)carPass[carPassNum]).transform;
-        return Vector3.Distance(playerCar.position, myloc.position);
+        return Vector3.Distance(playerCar.position, GameObject.Find((string)carPass[carPassNum]).transform.position);
     }
     public void Main() { }
 }

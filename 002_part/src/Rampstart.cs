@@ -83,14 +83,12 @@ public class Rampstart : MonoBehaviour{
 			else if(passArrow.position.y > arrowPosition + 1) 
 				isUp = false;
 			if(isUp){
-				float nwArrow0 = passArrow.position.y + 0.05f;
 				Vector3 nwVec0 = passArrow.position;
-				nwVec0.y = nwArrow0;
+				nwVec0.y = passArrow.position.y + 0.05f;
 				passArrow.position = nwVec0;
 			}else{
-				float nwArrow1 = passArrow.position.y - 0.05f;
 				Vector3 nwVec1 = passArrow.position;
-				nwVec1.y = nwArrow1;
+				nwVec1.y = passArrow.position.y - 0.05f;
 				passArrow.position = nwVec1;
 			}
 		}

@@ -272,9 +272,7 @@ public class SideBearingCarMove : MonoBehaviour
         // collider. With three wheels in, it stays in INTO.
         if (carWheelFR.hitDown.collider != null && carWheelFL.hitDown.collider != null && carWheelRR.hitDown.collider != null && carWheelRL.hitDown.collider != null && carWheelFR.hitDown.collider == carintransform.collider && carWheelFL.hitDown.collider == carintransform.collider && carWheelRR.hitDown.collider == carintransform.collider && carWheelRL.hitDown.collider == carintransform.collider)
         {
-			ParkingCube  parkingCube = null;
-			parkingCube = (ParkingCube)GameObject.Find("CubeMark").GetComponent(typeof(ParkingCube));
-			parkingCube.carPassArrow();
+			((ParkingCube)GameObject.Find("CubeMark").GetComponent(typeof(ParkingCube))).carPassArrow();
 			this.gameState = SIDEBEARINGSTATE.OUTEND;
 			// Clearing the latch lets OUTEND reuse it, this time latching on the first forward
 			// movement.

@@ -69,36 +69,26 @@ public class StartPlane : MonoBehaviour
     /// </summary>
     public virtual bool isCarin()
     {
-        CarParkingTrigger carParkingTrigger = null;
-        carParkingTrigger = (CarParkingTrigger)carin.GetComponent("CarParkingTrigger");
-        return carParkingTrigger.istriged;
+        return ((CarParkingTrigger)carin.GetComponent("CarParkingTrigger")).istriged;
     }
 
     public virtual bool isCarout1()
     {
-        CarParkingTrigger carParkingTrigger = null;
-        carParkingTrigger = (CarParkingTrigger)carout1.GetComponent("CarParkingTrigger");
-        return carParkingTrigger.istriged;
+        return ((CarParkingTrigger)carout1.GetComponent("CarParkingTrigger")).istriged;
     }
 
     public virtual bool isCarout2()
     {
-        CarParkingTrigger carParkingTrigger = null;
-        carParkingTrigger = (CarParkingTrigger)carout2.GetComponent("CarParkingTrigger");
-        return carParkingTrigger.istriged;
+        return ((CarParkingTrigger)carout2.GetComponent("CarParkingTrigger")).istriged;
     }
 
     public virtual bool isCarout3()
     {
-        CarParkingTrigger carParkingTrigger = null;
-        carParkingTrigger = (CarParkingTrigger)carout3.GetComponent("CarParkingTrigger");
-        return carParkingTrigger.istriged;
+        return ((CarParkingTrigger)carout3.GetComponent("CarParkingTrigger")).istriged;
     }
 
     public virtual bool isCarout4()
     {
-        CarParkingTrigger carParkingTrigger = null;
-        carParkingTrigger = (CarParkingTrigger)carout4.GetComponent("CarParkingTrigger");
-        return carParkingTrigger.istriged;
+        return ((CarParkingTrigger)carout4.GetComponent("CarParkingTrigger")).istriged;
     }
 }
