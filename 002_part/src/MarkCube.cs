@@ -96,10 +96,10 @@ public class MarkCube : UnityEngine.MonoBehaviour
         nParkingCube.reomwArrow();
         nIsInitial = false;
         UnityEngine.GameObject.Find("MycarArrow").transform.renderer.enabled = true;//打开箭头预制体渲染器
-        UnityEngine.Vector3 vector = UnityEngine.GameObject.Find("MycarArrow").transform.eulerAngles;
+        UnityEngine.Vector3 arrowAngles = UnityEngine.GameObject.Find("MycarArrow").transform.eulerAngles;
         // Only the y angle is restored from nCarArrow; x and z keep their current values.
-        vector.y = nCarArrow;
-        UnityEngine.GameObject.Find("MycarArrow").transform.eulerAngles = (vector);
+        arrowAngles.y = nCarArrow;
+        UnityEngine.GameObject.Find("MycarArrow").transform.eulerAngles = (arrowAngles);
 
     }
 }

@@ -34,16 +34,16 @@ public class ObjectTimesTriged : MonoBehaviour
     {
         // Leaving resets the timer, so the stay must be uninterrupted; any collider exiting resets
         // it.
-        isTrigedTime = 0;
+        stayTime = 0;
     }
 
     public virtual void OnTriggerStay(Collider other)
     {
         if (other.transform.root.name == "PlayerCar" && !isEnd)
         {
-            isTrigedTime += Time.deltaTime;
+            stayTime += Time.deltaTime;
             // isEnd latches true and is never cleared here.
-            if (isTrigedTime >= time) isEnd = true;
+            if (stayTime >= time) isEnd = true;
         }
     }
 
@@ -51,5 +51,5 @@ public class ObjectTimesTriged : MonoBehaviour
     {
     }
 
-    private float isTrigedTime;
+    private float stayTime;
 }

@@ -208,19 +208,19 @@ public class OverTakeDemoControl : MonoBehaviour
     public virtual float calcDirectionOffset(Transform target)
     {
         directionMode.LookAt(target);
-        Vector3 vector1 = default(Vector3);
-        vector1 = centerofmass.InverseTransformDirection(Vector3.forward);
-        Vector3 vector2 = default(Vector3);
-        vector2 = directionMode.InverseTransformDirection(Vector3.forward);
-        var tempv3 = Vector2.zero;
-        tempv3.x = vector1.x;
-        tempv3.y = vector1.z;
-        var tempV2 = Vector2.zero;
-        tempV2.x = vector2.x;
-        tempV2.y = vector2.z;
-        float offset = Vector2.Angle(tempv3, tempV2);
-        float c = tempV2.x * tempv3.y - tempv3.x * tempV2.y;
-        if (c > 0)
+        Vector3 worldForwardInCar = default(Vector3);
+        worldForwardInCar = centerofmass.InverseTransformDirection(Vector3.forward);
+        Vector3 worldForwardInAim = default(Vector3);
+        worldForwardInAim = directionMode.InverseTransformDirection(Vector3.forward);
+        var carFlat = Vector2.zero;
+        carFlat.x = worldForwardInCar.x;
+        carFlat.y = worldForwardInCar.z;
+        var aimFlat = Vector2.zero;
+        aimFlat.x = worldForwardInAim.x;
+        aimFlat.y = worldForwardInAim.z;
+        float offset = Vector2.Angle(carFlat, aimFlat);
+        float cross = aimFlat.x * carFlat.y - carFlat.x * aimFlat.y;
+        if (cross > 0)
             offset = -offset;
         return offset;
     }

@@ -175,10 +175,10 @@ public class ParkingCube : MonoBehaviour
                 // Signed speed along the car's heading, so reversing counts too. The step
                 // completes only when all four wheels are on the waypoint and the car is almost
                 // stopped.
-                float fSpeedMph;
-                fSpeedMph = Vector3.Dot (playerCar.rigidbody.velocity, playerCar.transform.forward);
+                float fSpeed;
+                fSpeed = Vector3.Dot (playerCar.rigidbody.velocity, playerCar.transform.forward);
                 
-                if (fSpeedMph < 0.05f && fSpeedMph > -0.05f)
+                if (fSpeed < 0.05f && fSpeed > -0.05f)
                 {
                     carPassArrow();
                 }

@@ -83,13 +83,13 @@ public class Rampstart : MonoBehaviour{
 			else if(passArrow.position.y > arrowPosition + 1) 
 				isUp = false;
 			if(isUp){
-				Vector3 nwVec0 = passArrow.position;
-				nwVec0.y = passArrow.position.y + 0.05f;
-				passArrow.position = nwVec0;
+				Vector3 position = passArrow.position;
+				position.y = passArrow.position.y + 0.05f;
+				passArrow.position = position;
 			}else{
-				Vector3 nwVec1 = passArrow.position;
-				nwVec1.y = passArrow.position.y - 0.05f;
-				passArrow.position = nwVec1;
+				Vector3 position = passArrow.position;
+				position.y = passArrow.position.y - 0.05f;
+				passArrow.position = position;
 			}
 		}
 		

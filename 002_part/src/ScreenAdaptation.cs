@@ -15,18 +15,18 @@ public class ScreenAdaptation : MonoBehaviour
     private Transform HandleBrakePadel;
     private Camera ControlCamera;
     private float SteerWheelRadius = 0.8f;
-    private float d;
+    private float dpi;
     public virtual void  Start()
     {
         ScreenWidth = Screen.width;
         ScreenHeight = Screen.height;
-        d = Screen.dpi;
+        dpi = Screen.dpi;
         // Screen.dpi is 0 when the device cannot report it, so 96 stands in to avoid dividing by
         // zero below.
-        if (d == 0)
-            d = 96;
-        ScreenSizeX = ScreenWidth / d;
-        ScreenSizeY = ScreenHeight / d;
+        if (dpi == 0)
+            dpi = 96;
+        ScreenSizeX = ScreenWidth / dpi;
+        ScreenSizeY = ScreenHeight / dpi;
         Debug.Log("screenSizeY = " + ScreenSizeY);
         SteerWheel = transform.FindChild("wheel").transform;
         BrakePadel = transform.FindChild("Break").transform;
@@ -51,29 +51,29 @@ public class ScreenAdaptation : MonoBehaviour
         if (state == INITSTATE.PAD)
         {
             ratio *= 2;
-            // Offsets below are inches times d, so doubling d doubles every pixel offset.
-            d *= 2;
+            // Offsets below are inches times dpi, so doubling dpi doubles every pixel offset.
+            dpi *= 2;
         }
-        position.x = 0.8f * d;
-        position.y = 0.6f * d;
+        position.x = 0.8f * dpi;
+        position.y = 0.6f * dpi;
         // ScreenToWorldPoint needs a depth; 10 units past the near plane puts the controls in
         // front of the camera.
         position.z = ControlCamera.nearClipPlane + 10;
         position = ControlCamera.ScreenToWorldPoint(position);
         setControllerState(SteerWheel, position, ratio);
         // Pedals are placed from the right edge.
-        position.x = ScreenWidth - d * 0.2f;
-        position.y = 0.8f * d;
+        position.x = ScreenWidth - dpi * 0.2f;
+        position.y = 0.8f * dpi;
         position.z = ControlCamera.nearClipPlane + 10;
         position = ControlCamera.ScreenToWorldPoint(position);
         setControllerState(ThrottlePadel, position, ratio);
-        position.x = ScreenWidth - d * 0.6f;
-        position.y = 0.5f * d;
+        position.x = ScreenWidth - dpi * 0.6f;
+        position.y = 0.5f * dpi;
         position.z = ControlCamera.nearClipPlane + 10;
         position = ControlCamera.ScreenToWorldPoint(position);
         setControllerState(BrakePadel, position, ratio);
-        position.x = ScreenWidth - d * 0.4f;
-        position.y = 1.4f * d;
+        position.x = ScreenWidth - dpi * 0.4f;
+        position.y = 1.4f * dpi;
         position.z = ControlCamera.nearClipPlane + 10;
         position = ControlCamera.ScreenToWorldPoint(position);
         setControllerState(HandleBrakePadel, position, ratio);
