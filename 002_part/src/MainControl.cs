@@ -31,10 +31,10 @@ public class MainControl : MonoBehaviour
 		isPass	= true;
 		// The exam grid's cell for this level shows nLevelPass[cell - 1]: site cells 1-9 are
 		// parking indexes 0-7 and 9, road cells 10-23 road indexes 0-13; reverse parking has none.
-		if(GameConfig.nIsExam && (GameConfig.nIsRoad || GameConfig.nParkingIndex != 8))
+		if(GameConfig.nIsExam && (GameConfig.nIsRoad || GameConfig.nParkingIndex != (int)ParkingType.Reverse))
 		{
 			PlayerData player = PlayerSave.getInstance().getPlayerData();
-			player.nLevelPass[GameConfig.nIsRoad ? GameConfig.nRoadIndex + 9 : (GameConfig.nParkingIndex == 9 ? 8 : GameConfig.nParkingIndex)] = true;
+			player.nLevelPass[GameConfig.nIsRoad ? GameConfig.nRoadIndex + 9 : (GameConfig.nParkingIndex == (int)ParkingType.CakeRoad ? 8 : GameConfig.nParkingIndex)] = true;
 			PlayerSave.getInstance().alterPlayer(player);
 		}
 		Debug.Log("Pass");
