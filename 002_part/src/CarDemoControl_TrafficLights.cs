@@ -176,18 +176,18 @@ public class CarDemoControl_TrafficLights : MonoBehaviour
     /// </summary>
     public virtual float calcDirectionOffset(Transform waypoint)
     {
-        Vector3 carDirection = default(Vector3);
-        carDirection = centerofmass.InverseTransformDirection(Vector3.forward);
-        Vector3 markerDirection = default(Vector3);
-        markerDirection = directionMode.InverseTransformDirection(Vector3.forward);
-        var carXZ = Vector2.zero;
-        carXZ.x = carDirection.x;
-        carXZ.y = carDirection.z;
-        var markerXZ = Vector2.zero;
-        markerXZ.x = markerDirection.x;
-        markerXZ.y = markerDirection.z;
-        float offset = Vector2.Angle(carXZ, markerXZ);
-        float cross = markerXZ.x * carXZ.y - carXZ.x * markerXZ.y;
+        Vector3 worldForwardInCar = default(Vector3);
+        worldForwardInCar = centerofmass.InverseTransformDirection(Vector3.forward);
+        Vector3 worldForwardInAim = default(Vector3);
+        worldForwardInAim = directionMode.InverseTransformDirection(Vector3.forward);
+        var carFlat = Vector2.zero;
+        carFlat.x = worldForwardInCar.x;
+        carFlat.y = worldForwardInCar.z;
+        var aimFlat = Vector2.zero;
+        aimFlat.x = worldForwardInAim.x;
+        aimFlat.y = worldForwardInAim.z;
+        float offset = Vector2.Angle(carFlat, aimFlat);
+        float cross = aimFlat.x * carFlat.y - carFlat.x * aimFlat.y;
         if (cross > 0)
             offset = -offset;
         return offset;
